@@ -1,0 +1,11 @@
+namespace lanlaVo.cs.app.opt.ui
+{
+    public enum MessageDisplayStyle
+    {
+        /// <summary>
+        /// Ways a message can be shown.
+        /// </summary>
+        TOAST,
+        DIALOG
+    }
+}

@@ -1,0 +1,7 @@
+namespace lanlaVo.cs.app.utils
+{
+    /// <summary>
+    /// Callback that receives caller-supplied state.
+    /// </summary>
+    public delegate void TimerCallback(object state);
+}

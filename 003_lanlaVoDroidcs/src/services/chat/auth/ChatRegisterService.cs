@@ -1,0 +1,34 @@
+namespace lanlaVo.Droid.cs.services.chat.auth
+{
+    using Android.Content;
+
+    using MvvmCross.Platform.Droid.Platform;
+
+    using lanlaVo.cs.services.chat.auth;
+    using lanlaVo.cs.services.chat.user;
+    using lanlaVo.cs.services.events.network;
+    using lanlaVo.cs.services.setup;
+
+    using MvvmCross.Platform;
+
+    using lanlaVo.cs.services.chat;
+    using lanlaVo.Droid.cs.services.chat.listener;
+
+    using InterfacesCore.Chat;
+
+    /// <summary>
+    /// Android override of ChatRegisterService.
+    /// </summary>
+    public class ChatRegisterService : AbstractChatRegisterService
+    {
+        /// <summary>
+        /// Delegates registration to the shared base service.
+        /// </summary>
+        public override void Register(AbstractOPTALUser user)
+        {
+            base.Register(user);
+
+            Java.Lang.Void[] voids = null;
+        }
+    }
+}
