@@ -3,7 +3,6 @@ using MvvmCross.Core.Navigation;
 using MvvmCross.Platform;
 using lanlaVo.cs.app.opt.view_models;
 using lanlaVo.cs.app.opt.ui.handlers;
-using lanlaVo.cs.app.opt.ui.handlers.info.sheets;
 using lanlaVo.cs.services;
 using lanlaVo.cs.app.opt.helpers;
 using lanlaVo.cs.app.opt.utils;

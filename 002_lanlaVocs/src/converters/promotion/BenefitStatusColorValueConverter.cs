@@ -1,4 +1,5 @@
 using System;
+using lanlaVo.cs.enums.promotion;
 using System.Globalization;
 using MvvmCross.Plugins.Color;
 using MvvmCross.Platform.UI;
@@ -15,15 +16,15 @@ namespace lanlaVo.cs.converters.promotion
             string hexValue;
             switch (value)
             {
-                case (int)Promotion.BenefitStatus.REJECTED:
+                case (int)BenefitStatus.Rejected:
                     hexValue = "AAAAAA";
                     break;
-                case (int)Promotion.BenefitStatus.PENDING:
+                case (int)BenefitStatus.Pending:
                     hexValue = "ff6633";
                     break;
                 // Any unknown status falls through to the same green as published, so new statuses
                 // show green until they get their own case.
-                case (int)Promotion.BenefitStatus.PUBLISHED:
+                case (int)BenefitStatus.Published:
                 default:
                     hexValue = "339933";
                     break;

@@ -1,4 +1,5 @@
 using System;
+using lanlaVo.cs.enums.promotion;
 using MvvmCross.Platform.Converters;
 
 namespace lanlaVo.cs.converters.promotion
@@ -14,15 +15,15 @@ namespace lanlaVo.cs.converters.promotion
             string suffix;
             switch (value)
             {
-                case (int)Promotion.BenefitStatus.REJECTED:
+                case (int)BenefitStatus.Rejected:
                     suffix = "vtext_rejected";
                     break;
-                case (int)Promotion.BenefitStatus.PUBLISHED:
+                case (int)BenefitStatus.Published:
                     suffix = "vtext_published";
                     break;
                 // Unknown statuses show the pending image because pending shares the default
                 // branch.
-                case (int)Promotion.BenefitStatus.PENDING:
+                case (int)BenefitStatus.Pending:
                 default:
                     suffix = "vtext_pending";
                     break;

@@ -1,4 +1,5 @@
 using System;
+using lanlaVo.cs.enums.reservation;
 using System.Globalization;
 using MvvmCross.Plugins.Color;
 using MvvmCross.Platform.UI;
@@ -13,9 +14,9 @@ namespace lanlaVo.cs.converters.reservation
     {
         protected override MvxColor Convert(Int32 value, object parameter, CultureInfo culture)
         {
-            string hexValue = (value == (int)Reservation.RsvnStatus.TENTATIVE)
+            string hexValue = (value == (int)ReservationStatus.TENTATIVE)
                               ? "444444"
-                              : (value == (int)Reservation.RsvnStatus.IN_HOUSE)
+                              : (value == (int)ReservationArrivalStatus.CHECKED_IN)
                                   ? "BD1B00"
                                   : "018508";
 

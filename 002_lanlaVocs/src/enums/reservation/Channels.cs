@@ -5,10 +5,12 @@ namespace lanlaVo.cs.enums.reservation
         /// <summary>
         /// Stored codes; values 11 and above are individual booking agents.
         /// </summary>
+        NONE = -1,
         PHONE = 1,
         WEB = 2,
         CALL_CENTER = 3,
         BOOKING_AGENT = 4,
+        WALKIN = 5,
 
         AGENT_QUANDOO = 11,
         AGENT_OPENRICE = 12,

@@ -8,6 +8,7 @@ namespace lanlaVo.cs.enums.reservation
         WAITING_LIST = 10,
         RESERVED     = 20,
         CONFIRMED    = 30,
+        ESTABLISHED  = 40,
         CANCEL       = 50,
         TENTATIVE    = 80,
         INCOMPLETE   = 90

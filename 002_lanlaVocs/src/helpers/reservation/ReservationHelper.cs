@@ -122,7 +122,7 @@ namespace lanlaVo.cs.helpers.reservation
                    // A YES answer to the prompt raised by the network action is treated as a
                    // success with an empty JSON object, an empty string and no client or response
                    // message, so the handler must tolerate nulls there.
-                   if(choice == lanlaVo.cs.app.opt.view_models.messaging.YesNoChoice.YES && handler != null){
+                   if(choice == lanlaVo.cs.app.opt.view_models.messaging.YesNoChoice.Yes && handler != null){
                        handler.onSuccess(view, null, null, new JObject(), "");
                    }
                });

@@ -403,7 +403,7 @@ namespace lanlaVo.cs.network.utils
                 return;
             }
 
-            if (choice == YesNoChoice.YES)
+            if (choice == YesNoChoice.Yes)
             {
                 var action_service = Mvx.Resolve<INetworkAction>();
 

@@ -6,9 +6,7 @@ using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.helpers.reservation;
 using lanlaVo.cs.enums.reservation;
-using lanlaVo.cs.view_holders.person;
 using lanlaVo.cs.enums;
-using lanlaVo.cs.helpers.config;
 using MvvmCross.Core.Navigation;
 
 namespace lanlaVo.cs.view_holders.reservation

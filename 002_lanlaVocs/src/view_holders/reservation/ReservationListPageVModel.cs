@@ -12,11 +12,9 @@ using lanlaVo.cs.network.utils;
 using lanlaVo.cs.helpers.reservation;
 using lanlaVo.cs.app.opt.helpers.person;
 using lanlaVo.cs.app.opt.utils;
-using lanlaVo.cs.app.opt.helpers.validations;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.view_models;
 using lanlaVo.cs.enums.reservation;
-using lanlaVo.cs.helpers.config;
 using MvvmCross.Platform;
 using lanlaVo.cs.db;
 

@@ -43,7 +43,7 @@ namespace lanlaVo.cs.view_models.auth
         /// Rebuilt on every read from the current Email. The Email setter raises it so the shown
         /// address follows edits.
         /// </summary>
-        public string SuccessMsg => TextHelper.GetDisplayText("msg_forget_password_success", replace_vars: new object[] { Email });
+        public string SuccessMsg => TextHelper.GetDisplayText("msg_forget_password_success", args: new object[] { Email });
         private string _email { get; set; } = string.Empty;
         public string Email
         {

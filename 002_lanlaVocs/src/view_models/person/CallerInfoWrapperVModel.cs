@@ -8,7 +8,6 @@ using lanlaVo.cs.app.opt.view_models;
 using lanlaVo.cs.app.opt.helpers.utils;
 using lanlaVo.cs.services.utils;
 
-using lanlaVo.cs.app.opt.helpers.validate;
 
 namespace lanlaVo.cs.view_models.person
 {

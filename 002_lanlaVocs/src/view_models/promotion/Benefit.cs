@@ -39,7 +39,7 @@ namespace lanlaVo.cs.view_models.promotion
                 // string.
                 if (99 == this._current_status)
                 {
-                    temp = TextHelper.GetDisplayText(TextConstants.NA);
+                    temp = TextHelper.GetDisplayText(DisplayTextConstants.NA);
                 }
                 return temp;
             }

@@ -8,7 +8,6 @@ using lanlaVo.cs.services.auth;
 using lanlaVo.cs.auth;
 using lanlaVo.cs.app.opt.view_models;
 using Plugin.Settings;
-using lanlaVo.cs.app.opt.helpers.settings;
 
 
 namespace lanlaVo.cs.view_models.promotion

@@ -9,8 +9,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Platform.WeakSubscription;
 
-using lanlaVo.cs.app.opt.activitys.main;
-using lanlaVo.cs.app.opt.fragments.utils;
 using lanlaVo.cs.app.opt.helpers.json;
 using lanlaVo.cs.app.opt.view_models.auth;
 using lanlaVo.cs.app.opt.view_models.messaging;
@@ -20,7 +18,6 @@ using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.auth;
 using lanlaVo.cs.network.utils;
 using lanlaVo.cs.services.auth;
-using lanlaVo.cs.services.messaging;
 using lanlaVo.cs.services.utils;
 using lanlaVo.cs.view_holders.promotion;
 

@@ -9,7 +9,6 @@ using MvvmCross.Platform.WeakSubscription;
 
 using lanlaVo.cs.app.opt;
 using lanlaVo.cs.app.opt.datetime;
-using lanlaVo.cs.app.opt.fragments.utils;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.view_models.auth;
 using lanlaVo.cs.app.opt.view_models;

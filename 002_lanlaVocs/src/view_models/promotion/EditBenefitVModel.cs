@@ -15,18 +15,14 @@ using System.Net.Http;
 using lanlaVo.cs.network.utils;
 using Newtonsoft.Json.Linq;
 
-using lanlaVo.cs.helpers.table;
 using lanlaVo.cs.helpers.people;
 
-using lanlaVo.cs.app.opt.ui.tableViews;
 using lanlaVo.cs.app.opt.ui.handlers;
 using lanlaVo.cs.app.opt.utils;
-using lanlaVo.cs.app.opt.helpers.validate;
 using System.Linq.Expressions;
 
 using lanlaVo.cs.app.opt.view_models;
 
-using lanlaVo.cs.app.opt.messenger;
 using lanlaVo.cs.app.opt.view_models.messaging;
 
 using lanlaVo.cs.app.opt.helpers.datetime;

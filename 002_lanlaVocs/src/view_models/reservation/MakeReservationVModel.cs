@@ -19,10 +19,7 @@ using lanlaVo.cs.app.opt.ui;
 using lanlaVo.cs.app.opt.ui.handlers;
 using lanlaVo.cs.app.opt.datatype;
 using lanlaVo.cs.view_models.person;
-using lanlaVo.cs.service_clients;
-using lanlaVo.cs.app.opt.enums;
 using lanlaVo.cs.app.opt.helpers;
-using lanlaVo.cs.app.opt.main;
 using lanlaVo.cs.app.opt.datetime;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using System.Threading.Tasks;
@@ -39,7 +36,6 @@ using lanlaVo.cs.services.auth;
 using lanlaVo.cs.services.person;
 using lanlaVo.cs.services;
 using lanlaVo.cs.helpers.people;
-using lanlaVo.cs.helpers.utils;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.models.reservation;
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 
-using lanlaVo.cs.services.request;
 using System.Net.Http;
-using lanlaVo.cs.app.opt.network.utils;
 using lanlaVo.cs.app.opt.view_models;
 using MvvmCross.Core.Navigation;
 using Newtonsoft.Json.Linq;
@@ -19,12 +17,10 @@ using lanlaVo.cs.app.opt.helpers.utils;
 using lanlaVo.cs.enums.reservation;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform.Platform;
-using lanlaVo.cs.generics;
 using lanlaVo.cs.app.opt.view_models.messaging;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.helpers.restaurant;
 using lanlaVo.cs.view_holders.reservation;
-using lanlaVo.cs.app.opt.helpers.form;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.helpers.person;
 using lanlaVo.cs.app.opt.ui;
@@ -292,7 +288,7 @@ namespace lanlaVo.cs.view_models.reservation
         /// </summary>
         private void ProcessYesNoResponse(string type,YesNoDialogVModel view_model,YesNoChoice choice){
             switch (choice) {
-                case YesNoChoice.yes:
+                case YesNoChoice.Yes:
                     if (type != null) {
                         switch (type) {
                             case RsvnAction.Checkout:

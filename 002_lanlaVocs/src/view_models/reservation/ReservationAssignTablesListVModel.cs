@@ -9,12 +9,9 @@ using lanlaVo.cs.app.opt.ui.list;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.app.opt.helpers.datetime;
-using lanlaVo.cs.network.manager;
 using Newtonsoft.Json;
 using System.Net.Http;
 using lanlaVo.cs.network.utils;
-using lanlaVo.cs.app.opt.logic;
-using lanlaVo.cs.helpers.dialog;
 
 namespace lanlaVo.cs.view_models.reservation {
     /// <summary>

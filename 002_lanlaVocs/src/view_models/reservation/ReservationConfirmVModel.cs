@@ -10,10 +10,8 @@ using MvvmCross.Localization;
 using MvvmCross.Platform.Plugins;
 using MvvmCross.Plugins.Json;
 using lanlaVo.cs.app.opt.datatype;
-using lanlaVo.cs.app.opt.exception;
 using lanlaVo.cs.app.opt.ui;
 using lanlaVo.cs.app.opt.ui.handlers;
-using lanlaVo.cs.app.opt.ui.toolbars;
 using lanlaVo.cs.app.opt.view_models;
 using lanlaVo.cs.helpers.reservation;
 using lanlaVo.cs.network;
@@ -280,7 +278,7 @@ namespace lanlaVo.cs.view_models.reservation
         public bool EditChildCountChecker(EditCoverVModel view_model, EditCoverVModel.Operator op)
         {
             
-            if (op == EditCoverVModel.Operator.Plus)
+            if (op == EditCoverVModel.Operator.Add)
                 _edit_guest_count_vmodel.Value++;
             else
                 _edit_guest_count_vmodel.Value--;

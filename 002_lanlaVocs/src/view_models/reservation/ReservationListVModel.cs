@@ -255,7 +255,7 @@ namespace lanlaVo.cs.view_models.reservation
 				parameters["ft"] = filters;
 			}
 
-			string url_query = NetworkAction.getQueryString(parameters);
+			string url_query = services.utils.NetworkAction.getQueryString(parameters);
 			return url + "?" + url_query;
 		}
 

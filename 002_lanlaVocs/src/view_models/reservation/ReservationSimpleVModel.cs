@@ -6,12 +6,10 @@ using MvvmCross.Platform;
 using MvvmCross.Core.Navigation;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.enums.reservation;
-using lanlaVo.cs.app.opt.helpers.view;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.view_models;
 using lanlaVo.cs.network.utils;
 using lanlaVo.cs.app.opt.utils;
-using lanlaVo.cs.xcodes;
 using lanlaVo.cs.helpers.reservation;
 
 namespace lanlaVo.cs.view_models.reservation

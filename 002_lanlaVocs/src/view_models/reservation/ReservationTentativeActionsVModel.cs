@@ -11,11 +11,8 @@ using lanlaVo.cs.app.opt.ui.list;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.app.opt.helpers.datetime;
-using lanlaVo.cs.network.manager;
 using Newtonsoft.Json;
 using lanlaVo.cs.network.utils;
-using lanlaVo.cs.app.opt.logic;
-using lanlaVo.cs.configs;
 using lanlaVo.cs.helpers.reservation;
 using System.Linq.Expressions;
 

@@ -9,11 +9,9 @@ using lanlaVo.cs.app.opt.ui.list;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.app.opt.helpers.datetime;
-using lanlaVo.cs.network.manager;
 using Newtonsoft.Json;
 using System.Net.Http;
 using lanlaVo.cs.network.utils;
-using lanlaVo.cs.app.opt.ui.list.engine;
 using lanlaVo.cs.helpers.reservation;
 
 namespace lanlaVo.cs.view_models.reservation {

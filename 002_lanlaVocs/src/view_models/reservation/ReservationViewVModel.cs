@@ -10,14 +10,12 @@ using MvvmCross.Platform.Platform;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.services.datetime;
 using lanlaVo.cs.services.person;
-using lanlaVo.cs.services.table;
 using lanlaVo.cs.app.opt.view_models.messaging;
 using lanlaVo.cs.app.opt.view.messaging;
 using System.Net.Http;
 using lanlaVo.cs.network;
 using System.Windows.Input;
 using lanlaVo.cs.app.opt.view_models;
-using lanlaVo.cs.app.opt.helpers.http;
 using lanlaVo.cs.app.opt.helpers.person;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using Newtonsoft.Json.Linq;
@@ -370,7 +368,7 @@ namespace lanlaVo.cs.view_models.reservation
 		{
 			// Without check info the amount is 0, which still formats as currency in
 			// AmountSpentDesc.
-			get	{ return (this.reservation.CheckInfo != null ? this.reservation.CheckInfo.TotalSpent : 0.0d); }
+			get	{ return (this.reservation.CheckInfo != null ? this.reservation.CheckInfo.TotalSpent ?? 0.0d : 0.0d); }
 		}
 
 		public string AmountSpentDesc
@@ -787,7 +785,7 @@ namespace lanlaVo.cs.view_models.reservation
 
 		private void ProcessYesNoResponse(string type, YesNoDialogVModel view_model, YesNoChoice choice)
 		{
-			if (choice == YesNoChoice.YES)
+			if (choice == YesNoChoice.Yes)
 			{
 				switch (type)
 				{

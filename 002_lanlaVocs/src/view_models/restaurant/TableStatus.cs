@@ -59,6 +59,23 @@ namespace lanlaVo.cs.view_models.restaurant
         }
     }
 
+    public class PartySizeDataPiece
+    {
+        public string Name
+        {
+            get; internal set;
+        }
+        public int Value
+        {
+            get; internal set;
+        }
+        public PartySizeDataPiece(string name, int val)
+        {
+            Name = name;
+            Value = val;
+        }
+    }
+
     /// <summary>
     /// Row of a selection list. The icon names are built by appending a suffix to one base name, so
     /// a null base name gives bare "_blue_01" or "_w".

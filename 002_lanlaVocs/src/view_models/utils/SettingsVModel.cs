@@ -20,8 +20,6 @@ using lanlaVo.cs.app.opt.helpers;
 using lanlaVo.cs.app.opt.helpers.json;
 using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.utils;
-using lanlaVo.cs.app.opt.ui.handlers.info.sheets;
-using lanlaVo.cs.view_models.messaging;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.view_models.auth;
 using lanlaVo.cs.view_models.user;

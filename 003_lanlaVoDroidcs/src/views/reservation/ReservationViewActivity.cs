@@ -211,27 +211,27 @@ namespace lanlaVo.Droid.cs.views.reservation
                     case Channels.WEB: source = Resource.Drawable.web;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_web");
                         break;
-                    case Channels.CALLCENTRE: source = Resource.Drawable.call_center;
+                    case Channels.CALL_CENTER: source = Resource.Drawable.call_center;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_call_center");
                         break;
                     case Channels.WALKIN:
                         break;
-                    case Channels.QUANDOO: source = Resource.Drawable.quando;
+                    case Channels.AGENT_QUANDOO: source = Resource.Drawable.quando;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_quandoo");
                         break;
-                    case Channels.OPENRICE: source = Resource.Drawable.open_rice;
+                    case Channels.AGENT_OPENRICE: source = Resource.Drawable.open_rice;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_openrice");
                         break;
-                    case Channels.CHOPE: source = Resource.Drawable.chope;
+                    case Channels.AGENT_CHOPE: source = Resource.Drawable.chope;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_chope");
                         break;
-                    case Channels.EATIGO: source = Resource.Drawable.eatigo;
+                    case Channels.AGENT_EATIGO: source = Resource.Drawable.eatigo;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_eatigo");
                         break;
-                    case Channels.OKIBOOK: source = Resource.Drawable.okibook;
+                    case Channels.AGENT_OKIBOOK: source = Resource.Drawable.okibook;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_okibook");
                         break;
-                    case Channels.DININGCITY: source = Resource.Drawable.diningcity;
+                    case Channels.AGENT_DINING_CITY: source = Resource.Drawable.diningcity;
                         source_text = TextHelper.GetDisplayText("label_rsvn_channel_agent_dining_city");
                         break;
                     default:

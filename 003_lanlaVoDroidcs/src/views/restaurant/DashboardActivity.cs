@@ -113,7 +113,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
 		//--------------------------------------------------------------------------------------------
 		//  Properties
 		//--------------------------------------------------------------------------------------------
-		DashboardPeriodSelectVModel.SelectionType  PreviousSelection { get; set; } = DashboardPeriodSelectVModel.SelectionType.Date;
+		DashboardPeriodSelectVModel.SelectionType  PreviousSelection { get; set; } = DashboardPeriodSelectVModel.SelectionType.Today;
 		/// <summary>
 		/// True only while the period dialog is open and no period has been confirmed yet; the
 		/// dismiss handler uses it to put the spinner back on the date option.
@@ -216,7 +216,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
 				// In time mode only the second set of views (the charts and details ending in 2)
 				// is refreshed; the date-view figures keep their last values until date mode loads
 				// again.
-				if( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.DateTime)
+				if( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.SpecificDateTime)
 				{
 					UpdateRsvnDistributionChartData2();
 					UpdateCoverDistributionChartData2();
@@ -282,12 +282,12 @@ namespace lanlaVo.Droid.cs.views.restaurant
 				
 				// In time mode the booking starts on the selected time's date; otherwise it starts
 				// on the current date.
-				bundle.Data[ "init_rsvn_date" ] = DateTimeHelper.ToString( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.DateTime ? 
+				bundle.Data[ "init_rsvn_date" ] = DateTimeHelper.ToString( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.SpecificDateTime ? 
 																					ViewModel.SelectedTime : OPTDateTime.Now
 																				, DateTimeHelper.DEFAULT_DB_DATE_FORMAT );
 				// A start time is passed only when a specific time was picked, as Unix seconds; in
 				// date mode the booking screen gets the date alone.
-				if( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.DateTime && ViewModel.SelectedTime != null )
+				if( ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.SpecificDateTime && ViewModel.SelectedTime != null )
 					bundle.Data[ "init_rsvn_time" ] = Convert.ToString( DateTimeHelper.GetUnixSeconds( ( DateTimeOffset )ViewModel.SelectedTime ) );
 
 				ViewModel.ShowMakeRsvnVModel( bundle );
@@ -769,11 +769,11 @@ namespace lanlaVo.Droid.cs.views.restaurant
 				{
 					// Picking the date option while already in date mode does nothing; picking the
 					// time option always reopens the dialog so another time can be chosen.
-					if(ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.Date && ViewModel.DisplayType == t)
+					if(ViewModel.DisplayType == DashboardPeriodSelectVModel.SelectionType.Today && ViewModel.DisplayType == t)
 						return;
 
 					// Spinner position 0 is the date option and 1 the time option.
-					spinner.SetSelection(t == DashboardPeriodSelectVModel.SelectionType.Date ? 0 : 1);
+					spinner.SetSelection(t == DashboardPeriodSelectVModel.SelectionType.Today ? 0 : 1);
 
 					OnSpinnerItemSelection( t, ViewModel.SelectedTime );
 				};
@@ -793,7 +793,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
 		{
 			switch( type )
 			{
-				case DashboardPeriodSelectVModel.SelectionType.DateTime:
+				case DashboardPeriodSelectVModel.SelectionType.SpecificDateTime:
 
 					// The dialog receives the current time as Unix seconds, or 0 when none is
 					// selected.
@@ -804,10 +804,10 @@ namespace lanlaVo.Droid.cs.views.restaurant
 					{
 						// If the dialog closed without a confirmed choice and no time was ever
 						// selected, the spinner goes back to the date option; the enum value is
-						// used as the position, so Date must stay equal to 0.
+						// used as the position, so Today must stay equal to 0.
 						if(to_reset == true && ViewModel.SelectedTime == null)
 						{
-							spinner.SetSelection((int)DashboardPeriodSelectVModel.SelectionType.Date);
+							spinner.SetSelection((int)DashboardPeriodSelectVModel.SelectionType.Today);
 						}
 						to_reset = false;
 					};
@@ -817,7 +817,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
 					to_reset = true;
 					select_dialog.ShowViewModel( args_vm );
 				break;
-				case DashboardPeriodSelectVModel.SelectionType.Date:
+				case DashboardPeriodSelectVModel.SelectionType.Today:
 				default:
 					ViewModel.DisplayType = type;
 					ViewModel.SelectedTime = null;

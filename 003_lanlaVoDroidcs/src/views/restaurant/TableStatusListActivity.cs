@@ -113,7 +113,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
     public class TouchListener : Java.Lang.Object, View.IOnTouchListener
     {
         private Action<DashboardPeriodSelectVModel.SelectionType, View, MotionEvent> Handler;
-        private DashboardPeriodSelectVModel.SelectionType Type { get; set; } = DashboardPeriodSelectVModel.SelectionType.LAST_MONTH;
+        private DashboardPeriodSelectVModel.SelectionType Type { get; set; } = DashboardPeriodSelectVModel.SelectionType.NothingSelected;
 
         public TouchListener(DashboardPeriodSelectVModel.SelectionType _type, Action<DashboardPeriodSelectVModel.SelectionType, View, MotionEvent> handle)
         {

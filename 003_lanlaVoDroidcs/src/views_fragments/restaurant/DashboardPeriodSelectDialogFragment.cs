@@ -100,7 +100,7 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
                     OnDashboardArgsChanged?.Invoke(this, new DashboardArgsChangedEvt(
                             fragment.ViewModel,
                             fragment.ViewModel.SelectedType,
-                            (fragment.ViewModel.SelectedType == SelectionType.SPECIFIC_TIME ? fragment.ViewModel.SelectedTime : (DateTimeOffset?)null)
+                            (fragment.ViewModel.SelectedType == SelectionType.SpecificDateTime ? fragment.ViewModel.SelectedTime : (DateTimeOffset?)null)
                         ));
                     Dismiss();
                 }

@@ -124,7 +124,7 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
             base.OnViewCreated(view, savedInstanceState);
             // Setting the type again makes the view model run its selection handler, which reloads
             // data and sets which parts are visible.
-            this.ViewModel.SelectedType = SelectionType.SPECIFIC_TIME; // force to loadData again
+            this.ViewModel.SelectedType = SelectionType.SpecificDateTime; // force to loadData again
         }
 
         internal void HandleDateSelect(Java.Util.Date date)
@@ -192,7 +192,7 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
 
         /// <summary>
         /// The timeslot list and the chosen-time button are never shown together. Any type other
-        /// than SPECIFIC_TIME dims the time section and shows the button.
+        /// than SpecificDateTime dims the time section and shows the button.
         /// </summary>
         private void ProcessSelection()
         {
@@ -200,7 +200,7 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
             var selection = ViewModel.SelectedType;
             switch (selection)
             {
-                case SelectionType.SPECIFIC_TIME:
+                case SelectionType.SpecificDateTime:
                     {
                         this.specific_time_wrapper.Alpha = 1;
                         if (ViewModel.HasTimeSelected)

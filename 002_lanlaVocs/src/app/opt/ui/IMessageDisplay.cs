@@ -7,14 +7,14 @@ namespace lanlaVo.cs.app.opt.ui
 {
     public interface IMessageDisplay
     {
-        void showToast(string message, int duration);
+        void showToast(string message, int duration = 0);
 
         /// <summary>
         /// Returns the dialog so the caller can close it.
         /// </summary>
         OPTBaseDialog ShowYesNoActionDialog(string title, string message, YesNoActionHandler handler);
 
-        OPTBaseDialog ShowErrorDialog(string title, string message, int duration, ActionsHandler handler);
+        OPTBaseDialog ShowErrorDialog(string title, string message, int duration = 0, ActionsHandler handler = null);
 
         /// <summary>
         /// Success dialogs are cancelable unless false is passed.

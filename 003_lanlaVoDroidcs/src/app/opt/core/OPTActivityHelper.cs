@@ -56,7 +56,7 @@ namespace lanlaVo.Droid.cs.app.opt.core
             if (!black_ist.Contains(act.GetType().FullName) &&
                 caller_evt_handler != null &&
                 !string.IsNullOrEmpty(caller_evt_handler.LastCallNumber) &&
-                caller_evt_handler.LastState != OPTCallState.IDLE &&
+                caller_evt_handler.LastState != OPTCallState.Idle &&
                 !caller_evt_handler.CallHandled)
             {
                 var tel = caller_evt_handler.LastCallNumber;

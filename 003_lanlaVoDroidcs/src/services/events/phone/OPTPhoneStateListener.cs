@@ -31,13 +31,13 @@ namespace lanlaVo.Droid.cs.services.events.phone
                 if (evt_handler != null)
                 {
                     // check the calling state
-                    OPTCallState opt_state = OPTCallState.NONE;
+                    OPTCallState opt_state = OPTCallState.Idle;
 
                     switch (state)
                     {
                         case CallState.Idle:
                             {
-                                // Idle clears the number, and the state stored below becomes NONE.
+                                // Idle clears the number, and the state stored below becomes Idle.
                                 evt_handler.SetLastCall(string.Empty);
                             }
                             break;
@@ -47,7 +47,7 @@ namespace lanlaVo.Droid.cs.services.events.phone
                                 bool isincomingCall = true;
                                 // An off-hook state right after ringing counts as an incoming
                                 // call; otherwise the call was outgoing.
-                                if (evt_handler.LastState != OPTCallState.RINGING)
+                                if (evt_handler.LastState != OPTCallState.Ringing)
                                 {
                                     isincomingCall = false;
                                 }
@@ -59,7 +59,7 @@ namespace lanlaVo.Droid.cs.services.events.phone
                                     evt_handler.SetLastCall(incomingNumber);
                                 }
 
-                                opt_state = OPTCallState.DANGER;
+                                opt_state = OPTCallState.Offhook;
                                 // Every off-hook transition marks the call as not yet handled.
                                 evt_handler.CallHandled = false;
                             }
@@ -68,7 +68,7 @@ namespace lanlaVo.Droid.cs.services.events.phone
                             {
                                 string str = incomingNumber;
                                 evt_handler.SetLastCall(incomingNumber);
-                                opt_state = OPTCallState.RINGING;
+                                opt_state = OPTCallState.Ringing;
                             }
                             break;
                     }

@@ -56,7 +56,7 @@ namespace lanlaVo.cs.app.opt.helpers.datetime
 			return String.Format ("{0}, {1}", month_desc, date.ToString ("yyyy"));
 		}
 
-		public static String GetDurationDesc(Int64 from, Int64 to, bool full_desc) {
+		public static String GetDurationDesc(Int64 from, Int64 to, bool full_desc = false) {
 			return GetDurationDesc (from, to, full_desc, 1);
 		}
 
@@ -131,7 +131,7 @@ namespace lanlaVo.cs.app.opt.helpers.datetime
 			}
 		}
 
-		public static DateTimeOffset UnixTimeStampToDateTimeOffset(Int64 unixTimeStamp)
+		public static DateTimeOffset UnixTimeStampToDateTimeOffset(this Int64 unixTimeStamp)
 		{
 			if(unixTimeStamp <= MaxUnixSeconds) {
 				return UnixEpoch.AddSeconds(unixTimeStamp);
@@ -140,11 +140,11 @@ namespace lanlaVo.cs.app.opt.helpers.datetime
 			}
 		}
 
-		public static DateTime UnixTimeStampToDeviceDateTime(Int64 unixTimeStamp) {
+		public static DateTime UnixTimeStampToDeviceDateTime(this Int64 unixTimeStamp) {
 			return DateTimeHelper.UnixTimeStampToDateTime (unixTimeStamp).ToLocalTime ();
 		}
 
-		public static DateTimeOffset UnixTimeStampToLocalDateTime(Int64 unixTimeStamp) {
+		public static DateTimeOffset UnixTimeStampToLocalDateTime(this Int64 unixTimeStamp) {
 			DateTimeOffset date = UnixTimeStampToDateTimeOffset (unixTimeStamp);
 			// Keeps the UTC clock ticks under the local offset, then shifts by
 			// OPTDateTime.Timezone hours to give the app's wall-clock time.
@@ -156,7 +156,7 @@ namespace lanlaVo.cs.app.opt.helpers.datetime
 			return DateTimeHelper.ToString (datetime, DateTimeHelper.DEFAULT_TIME_12_FORMAT);
 		}
 
-		public static String GetGeneralDateTimeDesc(DateTimeOffset datetime) {
+		public static String GetGeneralDateTimeDesc(this DateTimeOffset datetime) {
 			return GetDateDesc(datetime) + " - " + GetGeneralTimeDesc (datetime);
 		}
 
@@ -176,14 +176,14 @@ namespace lanlaVo.cs.app.opt.helpers.datetime
 			}
 		}
 
-		public static Int64 GetUnixSeconds(DateTime datetime) {
+		public static Int64 GetUnixSeconds(this DateTime datetime) {
 			// Converted to UTC first so the difference from the epoch does not depend on the
 			// device zone.
 			datetime = TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Utc);
 			return (Int64) (datetime - new DateTime (1970, 1, 1, 0, 0, 0)).TotalSeconds;
 		}
 
-		public static Int64 GetUnixSeconds(DateTimeOffset datetime) {
+		public static Int64 GetUnixSeconds(this DateTimeOffset datetime) {
 			datetime = TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Utc);
 			return (Int64) (datetime - new DateTimeOffset (1970, 1, 1, 0, 0, 0, new TimeSpan())).TotalSeconds;
 		}

@@ -8,9 +8,9 @@ namespace lanlaVo.cs.app.opt.helpers.json
 	/// Lenient typed readers for JObject fields: parse or cast failures are swallowed and give null
 	/// or an empty container instead of throwing.
 	/// </summary>
-	public class JsonHelper
+	public static class JsonHelper
 	{		
-		public static int getInt(JObject json, String name, int default_value){
+		public static int getInt(this JObject json, String name, int default_value = 0){
 			// Falls back to default_value when the field is absent, blank or unparsable.
 			return getInt(json, name, (Nullable<int>) default_value).GetValueOrDefault(default_value);
 		}
@@ -35,7 +35,7 @@ namespace lanlaVo.cs.app.opt.helpers.json
 			return val;
 		}
 
-		public static Int64 getLong(JObject json, String name, Int64 default_value){
+		public static Int64 getLong(JObject json, String name, Int64 default_value = 0){
 			return getLong(json, name, (Nullable<Int64>) default_value).GetValueOrDefault(default_value);
 		}
 
@@ -54,7 +54,7 @@ namespace lanlaVo.cs.app.opt.helpers.json
 			return val;
 		}
 
-		public static String getString(JObject json, String name, String default_value){
+		public static String getString(this JObject json, String name, String default_value = null){
 			String val = null;
 			Object obj = getValue(json, name, default_value);
 			try {
@@ -72,7 +72,7 @@ namespace lanlaVo.cs.app.opt.helpers.json
 			return val;
 		}
 
-		public static Double getDouble(JObject json, String name, Double default_value){
+		public static Double getDouble(JObject json, String name, Double default_value = 0){
 			return getDouble (json, name, (Nullable<Double>) default_value).GetValueOrDefault (default_value);
 		}
 
@@ -93,7 +93,7 @@ namespace lanlaVo.cs.app.opt.helpers.json
 			return val;
 		}
 
-		public static bool getBoolean(JObject json, String name, bool default_value){
+		public static bool getBoolean(JObject json, String name, bool default_value = false){
 			return getBoolean(json, name, (Nullable<bool>) default_value).GetValueOrDefault (default_value);
 		}
 

@@ -28,7 +28,7 @@ namespace lanlaVo.cs.app.opt.helpers.utils
         /// <param name="view_model_type">ViewModel will be open by this class type</param>
         /// <param name="bundle_params">Arguments params for ViewModel</param>
         /// <param name="bundle_presentations">Arguments params for view which is View object on platform</param>
-        public static void ShowViewModel(Type view_model_type, IMvxBundle bundle_params, IMvxBundle bundle_presentations)
+        public static void ShowViewModel(Type view_model_type, IMvxBundle bundle_params, IMvxBundle bundle_presentations = null)
         {
             // The dispatcher comes from the MvvmCross container, so it must be registered before
             // any navigation call.
@@ -45,7 +45,7 @@ namespace lanlaVo.cs.app.opt.helpers.utils
         /// <param name="ViewModelType">ViewMOdel Type</param>
         /// <param name="ParameterValuesObject">Parameters passing to construct</param>
         /// <returns>ViewModel object constructed</returns>
-        public static IMvxViewModel MakeViewModel(Type ViewModelType, object ParameterValuesObject)
+        public static IMvxViewModel MakeViewModel(Type ViewModelType, object ParameterValuesObject = null)
         {
             // A null parameter object leaves the bundle null, so the view model is loaded with no
             // init values.

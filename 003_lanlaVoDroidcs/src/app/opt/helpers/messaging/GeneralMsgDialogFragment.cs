@@ -261,7 +261,7 @@ namespace lanlaVo.Droid.cs.app.opt.helpers.messaging
         public void OnActionItemClick(GeneralMsgActionFragment fragment, String value)
         {
           
-            listener?.Invoke(OPTAction.DIALOG_ACTION, value);
+            listener?.Invoke(OPTAction.CLICK, value);
         }
         public void requestClose()
         {

@@ -1,0 +1,6 @@
+namespace lanlaVo.cs.services.reservation
+{
+    public interface IFactoryMakeRsvnAssignTables : IFactoryVMWrapperService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace lanlaVo.cs.services.restaurant
+{
+    public interface IFactoryCheckinTbStatus : IFactoryVMWrapperService
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using lanlaVo.cs.app.opt.view_models;
+
+namespace lanlaVo.cs.view_models.jit
+{
+    public class JitFrontPageVModel : EmptyViewModel
+    {
+    }
+}
