@@ -12,7 +12,7 @@ namespace lanlaVo.cs.services.datetime
     /// </summary>
     public abstract class IDateTimeService
 	{
-		public virtual string ToDefaultDateString(DateTimeOffset? dt, string default_value)
+		public virtual string ToDefaultDateString(DateTimeOffset? dt, string default_value = "")
 		{
 			CultureInfo enUS = new System.Globalization.CultureInfo("en-US");
 			if (!dt.HasValue) return default_value;
@@ -25,7 +25,7 @@ namespace lanlaVo.cs.services.datetime
                     , lang.GetText("", "", "label_weekday_" + _dt.ToString("ddd", enUS).ToLower()));
 		}
 
-		public virtual string ToDefaultTimeString(DateTimeOffset? dt, string default_value)
+		public virtual string ToDefaultTimeString(DateTimeOffset? dt, string default_value = "")
 		{
 			CultureInfo enUS = new System.Globalization.CultureInfo("en-US");
 			if (!dt.HasValue) return default_value;
