@@ -1,0 +1,32 @@
+// Stands in for the Android.Runtime types (Mono.Android) the app names: registration attributes, handle ownership, the peer interface.
+using System;
+
+namespace Android.Runtime
+{
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+	public sealed class RegisterAttribute : Attribute
+	{
+		public RegisterAttribute(string name) { Name = name; }
+		public RegisterAttribute(string name, string signature, string connector) { Name = name; }
+		public string Name { get; }
+		public bool DoNotGenerateAcw { get; set; }
+	}
+
+	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+	public sealed class GeneratedEnumAttribute : Attribute { }
+
+	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+
+	public interface IJavaObject : IDisposable
+	{
+		IntPtr Handle { get; }
+	}
+
+	/// <summary>Only the calls the app makes itself (it hides the search cursor); they change nothing here.</summary>
+	public static partial class JNIEnv
+	{
+		public static IntPtr FindClass(Type type) => IntPtr.Zero;
+		public static IntPtr GetFieldID(IntPtr jclass, string name, string sig) => IntPtr.Zero;
+		public static void SetField(IntPtr jobject, IntPtr jfieldID, int val) { }
+	}
+}
