@@ -74,8 +74,14 @@ namespace Android.App
 			SetContentView(panel);
 		}
 
-		public void SetTitle(string text) { title.Text = text; title.Visibility = ViewStates.Visible; }
-		public void SetMessage(string text) { message.Text = text; message.Visibility = ViewStates.Visible; }
+		public void SetTitle(string text) => Show(title, text);
+		public void SetMessage(string text) => Show(message, text);
+
+		static void Show(TextView view, string text)
+		{
+			view.Text = text;
+			view.Visibility = string.IsNullOrEmpty(text) ? ViewStates.Gone : ViewStates.Visible;
+		}
 
 		void AddButton(int id, string text, EventHandler<DialogClickEventArgs> handler)
 		{
