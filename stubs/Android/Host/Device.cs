@@ -71,12 +71,12 @@ namespace AndroidHost
 		/// <summary>Presses the keyboard's action key (search, done) in a text field.</summary>
 		public static void Submit(string idName) { var t = (TextView)Get(idName); t.OnEditorAction(t.ImeOptions); }
 
-		/// <summary>Picks item <paramref name="position"/> of a spinner, list, grid or auto-complete field.</summary>
+		/// <summary>Picks item <paramref name="position"/> of a spinner, list, grid or auto-complete field, or taps that child (a tab).</summary>
 		public static void Select(string idName, int position)
 		{
 			var view = Get(idName);
-			if (view is AutoCompleteTextView auto) { auto.Text = ((ArrayAdapter)auto.Adapter).GetItem(position).ToString(); return; }
-			var list = (AdapterView)view;
+			if (view is AutoCompleteTextView auto) { auto.Text = auto.Adapter.GetItem(position).ToString(); return; }
+			if (!(view is AdapterView list)) { ((ViewGroup)view).GetChildAt(position).PerformClick(); return; }
 			if (list is AbsSpinner)
 			{
 				(list.Adapter as ISpinnerAdapter)?.GetDropDownView(position, null, list).PerformClick();

@@ -87,13 +87,14 @@ namespace Android.Support.V4.App
 		/// <summary>Steps the lifecycle up or down to a state (its child fragments follow).</summary>
 		internal void MoveTo(State target)
 		{
-			while (state < target && state < State.Resumed)
+			var stop = target == State.Destroyed ? State.Created : target;
+			while (state < stop)
 			{
 				state++;
 				if (state == State.Started) { OnStart(); Shown(true); } else OnResume();
 				child?.Dispatch(state);
 			}
-			while (state > target && state > State.Created)
+			while (state > stop && state > State.Created)
 			{
 				child?.Dispatch(state - 1);
 				if (state == State.Resumed) OnPause(); else { Shown(false); OnStop(); }
@@ -188,7 +189,9 @@ namespace Android.Support.V4.App
 		public DialogFragment(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
 		public Dialog Dialog { get; private set; }
-		public bool Cancelable { get; set; } = true;
+		bool cancelable = true;
+
+		public bool Cancelable { get => cancelable; set { cancelable = value; Dialog?.SetCancelable(value); } }
 
 		public void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
 		public void Dismiss() => Dialog?.Dismiss();
@@ -207,7 +210,7 @@ namespace Android.Support.V4.App
 
 		private protected override void Shown(bool shown)
 		{
-			Dialog.SetCancelable(Cancelable);
+			Dialog.SetCancelable(cancelable);
 			if (shown) Dialog.Show(); else Dialog.Hide();
 		}
 
