@@ -42,13 +42,13 @@ namespace Android.App
 
 		ViewGroup Content => (ViewGroup)Window.DecorView;
 
-		public void SetContentView(int layoutResID)
+		public virtual void SetContentView(int layoutResID)
 		{
 			Content.RemoveAllViews();
 			LayoutInflater.Inflate(layoutResID, Content, true);
 		}
 
-		public void SetContentView(View view)
+		public virtual void SetContentView(View view)
 		{
 			Content.RemoveAllViews();
 			Content.AddView(view);
@@ -65,7 +65,6 @@ namespace Android.App
 		}
 
 		public void StartActivityForResult(Intent intent, int requestCode) => ActivityStack.Start(this, intent, requestCode);
-		public void SetResult(Result resultCode) => SetResult(resultCode, null);
 		public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 		public void OverridePendingTransition(int enterAnim, int exitAnim) { }
 

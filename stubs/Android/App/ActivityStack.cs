@@ -14,14 +14,16 @@ namespace Android.App
 		internal enum State { Initialized, Created, Started, Resumed, Destroyed }
 
 		internal static readonly List<Activity> Activities = new List<Activity>();
-		/// <summary>Intents for no activity of the app (a viewer of a file...): recorded only.</summary>
-		internal static readonly List<Intent> External = new List<Intent>();
 
 		internal static Activity Top => Activities.LastOrDefault(a => !a.IsFinishing);
 
 		internal static void Start(Activity caller, Intent intent, int requestCode)
 		{
-			if (intent.Component == null) { External.Add(intent); return; }
+			if (intent.Component == null)
+			{
+				AndroidHost.Device.Log.Add($"intent to another app: {intent.Action} {intent.Data} {intent.Type}");
+				return;
+			}
 			OS.Looper.MainLooper.Post(() => Launch(caller, intent, requestCode));
 		}
 

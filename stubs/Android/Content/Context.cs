@@ -16,7 +16,6 @@ namespace Android.Content
 
 		public Resources Resources => Resources.Instance;
 		public string PackageName => ResourceTable.App?.GetName().Name;
-		public Context ApplicationContext => Application.Context;
 
 		public virtual Java.Lang.Object GetSystemService(string name)
 		{

@@ -105,13 +105,11 @@ namespace Android.Content.Res
 		internal static readonly Resources Instance = new Resources();
 
 		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
-		public Configuration Configuration { get; } = new Configuration();
 
 		public Color GetColor(int id) => Color.ParseColor(ResourceTable.Value(id));
 		public float GetDimension(int id) => DisplayMetrics.ToPixels(ResourceTable.Value(id));
 		public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 		public int GetInteger(int id) => int.Parse(ResourceTable.Value(id), CultureInfo.InvariantCulture);
-		public string GetString(int id) => ResourceTable.Value(id);
 		public Drawable GetDrawable(int id) => new Drawable { ResourceId = id };
 		public int GetIdentifier(string name, string defType, string defPackage) => ResourceTable.Id(defType, name);
 
@@ -127,6 +125,6 @@ namespace Android.Content.Res
 
 	public class Configuration : Java.Lang.Object
 	{
-		public Orientation Orientation { get; set; } = Orientation.Portrait;
+		public Orientation Orientation => Orientation.Portrait;
 	}
 }

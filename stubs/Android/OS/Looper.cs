@@ -8,7 +8,6 @@ namespace Android.OS
 	public sealed class Looper : Java.Lang.Object
 	{
 		public static Looper MainLooper { get; } = new Looper();
-		public static Looper MyLooper() => MainLooper.IsCurrentThread ? MainLooper : null;
 
 		readonly object gate = new object();
 		readonly List<(long due, long seq, Action work)> queue = new List<(long, long, Action)>();

@@ -128,7 +128,6 @@ namespace Android.Support.V4.App
 
 		public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 		public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
-		public Fragment FindFragmentById(int id) => fragments.LastOrDefault(f => f.Id == id);
 		/// <summary>Transactions run when committed: nothing is ever pending.</summary>
 		public bool ExecutePendingTransactions() => false;
 

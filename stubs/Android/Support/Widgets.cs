@@ -176,8 +176,7 @@ namespace Android.Support.V7.App
 		internal ActionBar(Android.Support.V7.Widget.Toolbar toolbar) { this.toolbar = toolbar; }
 
 		public string Title { get => toolbar.Title; set => toolbar.Title = value; }
-		public bool DisplayHomeAsUp { get; private set; }
-		public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUp = showHomeAsUp;
+		public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
 	}
 
 	public class ActionBarDrawerToggle : Java.Lang.Object

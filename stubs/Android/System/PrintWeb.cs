@@ -42,7 +42,6 @@ namespace Android.Print
 			internal bool Done;
 			public virtual void OnLayoutFinished(PrintDocumentInfo info, bool changed) => Done = true;
 			public virtual void OnLayoutCancelled() { }
-			public virtual void OnLayoutFailed(string error) { }
 		}
 
 		public class WriteResultCallback : Java.Lang.Object

@@ -26,16 +26,12 @@ namespace Android.Views
 		}
 
 		public View DecorView { get; }
-		public WindowManagerFlags Flags { get; private set; }
-		public Color StatusBarColor { get; private set; }
-		public Drawable Background { get; private set; }
-		public SoftInput SoftInputMode { get; private set; }
 
-		public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
-		public void SetStatusBarColor(Color color) => StatusBarColor = color;
+		public void AddFlags(WindowManagerFlags flags) { }
+		public void SetStatusBarColor(Color color) { }
 		public bool RequestFeature(WindowFeatures feature) => true;
-		public void SetBackgroundDrawable(Drawable drawable) => Background = drawable;
-		public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
+		public void SetBackgroundDrawable(Drawable drawable) { }
+		public void SetSoftInputMode(SoftInput mode) { }
 	}
 
 	public interface IMenu : IJavaObject
@@ -66,11 +62,10 @@ namespace Android.Views
 	{
 		public int ItemId { get; internal set; }
 		public string Title { get; private set; }
-		public Drawable Icon { get; private set; }
 		public View ActionView { get; internal set; }
 		internal Android.Support.V4.View.MenuItemCompat.IOnActionExpandListener ExpandListener;
 		public IMenuItem SetTitle(string title) { Title = title; return this; }
-		public IMenuItem SetIcon(Drawable icon) { Icon = icon; return this; }
+		public IMenuItem SetIcon(Drawable icon) => this;
 	}
 
 	public class MenuInflater : Java.Lang.Object

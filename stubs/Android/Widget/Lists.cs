@@ -61,13 +61,13 @@ namespace Android.Widget
 			if (position == SelectedItemPosition || adapter == null || position < 0 || position >= adapter.Count) return;
 			SelectedItemPosition = position;
 			if (this is AbsSpinner) Refresh();
-			Looper.MainLooper.Post(() => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, GetChildAt(0), position, adapter.GetItemId(position))));
+			Looper.MainLooper.Post(() => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position)));
 		}
 
 		/// <summary>A tap on a row.</summary>
 		public virtual bool PerformItemClick(View view, int position, long id)
 		{
-			ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+			ItemClick?.Invoke(this, new ItemClickEventArgs(view, position));
 			return ItemClick != null;
 		}
 
@@ -89,20 +89,15 @@ namespace Android.Widget
 
 		public class ItemSelectedEventArgs : EventArgs
 		{
-			public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-			public AdapterView Parent { get; }
-			public View View { get; }
+			public ItemSelectedEventArgs(int position) { Position = position; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 
 		public class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-			public AdapterView Parent { get; }
+			public ItemClickEventArgs(View view, int position) { View = view; Position = position; }
 			public View View { get; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 
 		public interface IOnItemClickListener : IJavaObject { void OnItemClick(AdapterView parent, View view, int position, long id); }

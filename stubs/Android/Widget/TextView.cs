@@ -38,9 +38,6 @@ namespace Android.Widget
 
 		public string Hint { get; set; }
 		public string Error { get; set; }
-		public Color TextColor { get; private set; }
-		public float TextSize { get; private set; }
-		public int MaxLines { get; private set; } = int.MaxValue;
 		public Typeface Typeface { get; private set; }
 		public PaintFlags PaintFlags { get; set; }
 		public GravityFlags Gravity { get; set; }
@@ -54,10 +51,10 @@ namespace Android.Widget
 		private protected virtual void OnTextChanged(string value) { }
 
 		public void SetText(string text, BufferType type) => Text = text;
-		public void SetTextColor(Color color) => TextColor = color;
-		public void SetTextSize(ComplexUnitType unit, float size) => TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics);
-		public void SetSingleLine(bool singleLine) => MaxLines = singleLine ? 1 : int.MaxValue;
-		public void SetMaxLines(int maxLines) => MaxLines = maxLines;
+		public void SetTextColor(Color color) { }
+		public void SetTextSize(ComplexUnitType unit, float size) { }
+		public void SetSingleLine(bool singleLine) { }
+		public void SetMaxLines(int maxLines) { }
 		public void SetTypeface(Typeface typeface, TypefaceStyle style) => Typeface = typeface;
 		public void SetSelectAllOnFocus(bool selectAllOnFocus) { }
 
@@ -70,7 +67,6 @@ namespace Android.Widget
 		{
 			public EditorActionEventArgs(ImeAction actionId) { ActionId = actionId; }
 			public ImeAction ActionId { get; }
-			public bool Handled { get; set; } = true;
 		}
 	}
 
