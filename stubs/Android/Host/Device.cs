@@ -20,11 +20,15 @@ namespace AndroidHost
 		/// <summary>Log lines and what the system did for the app (files printed, intents to other apps, pages loaded).</summary>
 		public static List<string> Log { get; } = new List<string>();
 
-		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher.</summary>
+		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher
+		/// on a clear screen (no activities, queued work, toasts or log from an earlier start).</summary>
 		public static void Start(Type launcher, int settleMillis = 0)
 		{
 			ResourceTable.App = launcher.Assembly;
-			Looper.MainLooper.Attach();
+			Looper.MainLooper.Attach(true);
+			ActivityStack.Activities.Clear();
+			Toasts.Clear();
+			Log.Clear();
 			ActivityStack.Start(null, new Intent(Application.Context, launcher), -1);
 			RunUntilIdle(settleMillis);
 		}

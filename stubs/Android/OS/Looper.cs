@@ -27,9 +27,10 @@ namespace Android.OS
 			}
 		}
 
-		/// <summary>Makes the calling thread the main thread: work and awaits of the app come back to it.</summary>
-		internal void Attach()
+		/// <summary>Makes the calling thread the main thread: work and awaits of the app come back to it. Clear drops the queued work.</summary>
+		internal void Attach(bool clear = false)
 		{
+			if (clear) lock (gate) queue.Clear();
 			thread = Thread.CurrentThread;
 			SynchronizationContext.SetSynchronizationContext(new MainContext(this));
 		}
