@@ -235,6 +235,11 @@ namespace Android.Support.Design.Widget
 		public CoordinatorLayout(Context context, IAttributeSet attrs = null) : base(context, attrs) { }
 	}
 
+	public class AppBarLayout : LinearLayout
+	{
+		public AppBarLayout(Context context, IAttributeSet attrs = null) : base(context, attrs) { }
+	}
+
 	public class FloatingActionButton : ImageButton
 	{
 		public FloatingActionButton(Context context, IAttributeSet attrs = null) : base(context, attrs) { }

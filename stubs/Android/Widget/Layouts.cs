@@ -1,4 +1,4 @@
-// Stands in for the Android.Widget layouts (Mono.Android): LinearLayout, FrameLayout, RadioGroup, Toolbar as view groups.
+// Stands in for the Android.Widget layouts (Mono.Android): LinearLayout, FrameLayout, ScrollView, RadioGroup, Toolbar as view groups, and ProgressBar.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -16,6 +16,17 @@ namespace Android.Widget
 			public LayoutParams(int width, int height) : base(width, height) { }
 			public float Weight { get; set; }
 		}
+	}
+
+	public class ScrollView : FrameLayout
+	{
+		public ScrollView(Context context, IAttributeSet attrs = null) : base(context, attrs) { }
+	}
+
+	/// <summary>A spinning wheel: a plain view here.</summary>
+	public class ProgressBar : View
+	{
+		public ProgressBar(Context context, IAttributeSet attrs = null) : base(context, attrs) { }
 	}
 
 	public class FrameLayout : ViewGroup
