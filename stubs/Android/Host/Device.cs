@@ -20,11 +20,15 @@ namespace AndroidHost
 		/// <summary>Log lines and what the system did for the app (files printed, intents to other apps, pages loaded).</summary>
 		public static List<string> Log { get; } = new List<string>();
 
-		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher.</summary>
+		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher
+		/// on a clear screen (no activities, queued work, toasts or log from an earlier start).</summary>
 		public static void Start(Type launcher, int settleMillis = 0)
 		{
 			ResourceTable.App = launcher.Assembly;
-			Looper.MainLooper.Attach();
+			Looper.MainLooper.Attach(true);
+			ActivityStack.Activities.Clear();
+			Toasts.Clear();
+			Log.Clear();
 			ActivityStack.Start(null, new Intent(Application.Context, launcher), -1);
 			RunUntilIdle(settleMillis);
 		}
@@ -71,12 +75,12 @@ namespace AndroidHost
 		/// <summary>Presses the keyboard's action key (search, done) in a text field.</summary>
 		public static void Submit(string idName) { var t = (TextView)Get(idName); t.OnEditorAction(t.ImeOptions); }
 
-		/// <summary>Picks item <paramref name="position"/> of a spinner, list, grid or auto-complete field.</summary>
+		/// <summary>Picks item <paramref name="position"/> of a spinner, list, grid or auto-complete field, or taps that child (a tab).</summary>
 		public static void Select(string idName, int position)
 		{
 			var view = Get(idName);
-			if (view is AutoCompleteTextView auto) { auto.Text = ((ArrayAdapter)auto.Adapter).GetItem(position).ToString(); return; }
-			var list = (AdapterView)view;
+			if (view is AutoCompleteTextView auto) { auto.Text = auto.Adapter.GetItem(position).ToString(); return; }
+			if (!(view is AdapterView list)) { ((ViewGroup)view).GetChildAt(position).PerformClick(); return; }
 			if (list is AbsSpinner)
 			{
 				(list.Adapter as ISpinnerAdapter)?.GetDropDownView(position, null, list).PerformClick();
