@@ -23,5 +23,22 @@ namespace lanlaVo.Tests
 			Assert.Equal("34", JsonHelper.getString(json, "s", "d"));
 			Assert.Equal("d", JsonHelper.getString(json, "missing", "d"));
 		}
+
+		// Timestamps (seconds or milliseconds), the timezone and the nested parts of a reply: JSON
+		// null, wrong types and bad text give the default, never an exception.
+		[Fact]
+		public void ReadsLongsDoublesAndParts_AndFallsBackOnNullWrongTypeOrBadText()
+		{
+			var json = JObject.Parse("{\"ms\":1700000000000,\"tz\":\"5.5\",\"tzn\":8,\"yes\":\"yes\",\"nil\":null,\"o\":{\"a\":1},\"arr\":[1]}");
+			Assert.Equal(1700000000000L, JsonHelper.getLong(json, "ms", 0));
+			Assert.Equal(5.5, JsonHelper.getDouble(json, "tz", 8d));
+			Assert.Equal(8d, JsonHelper.getDouble(json, "tzn", 0d));
+			Assert.Equal(8d, JsonHelper.getDouble(json, "nil", 8d));
+			Assert.False(JsonHelper.getBoolean(json, "yes", false));
+			Assert.Equal(1, (int)JsonHelper.getJSONObject(json, "o")["a"]);
+			Assert.Empty(JsonHelper.getJSONObject(json, "arr"));
+			Assert.Empty(JsonHelper.getJSONArray(json, "o"));
+			Assert.Empty(JsonHelper.getJSONArray(json, "missing"));
+		}
 	}
 }

@@ -24,12 +24,7 @@ namespace lanlaVo.Tests
 		{
 			var done = new TaskCompletionSource<(string, JObject)>();
 			var response = new HttpResponseMessage(status) { Content = new StringContent(body) };
-			new ResponseHandler(RequestType.GET, null, Urls.AdminPreload, new HttpClient(), response, null, new ResponseActionables
-			{
-				onSuccess = (vm, client, msg, json, text) => done.TrySetResult(("success", json)),
-				onError = (vm, client, msg, json, text) => done.TrySetResult(("error", json)),
-				onComplete = (vm, client, msg) => done.TrySetResult(("complete", null)),
-			});
+			new ResponseHandler(RequestType.GET, null, Urls.AdminPreload, new HttpClient(), response, null, Done(done));
 			return done;
 		}
 
@@ -99,10 +94,10 @@ namespace lanlaVo.Tests
 			{
 				SignIn("host", "host1234");
 				phone.Answer = answer;
-				var done = new TaskCompletionSource<string>();
+				var done = new TaskCompletionSource<(string, JObject)>();
 				var reply = new HttpResponseMessage { Content = new StringContent("{\"result\":\"" + data + "}") };
 				new ResponseHandler(RequestType.POST, null, Urls.ReservationSave, new HttpClient(), reply, new Dictionary<string, object>(form), Done(done));
-				return done.Wait();
+				return done.Wait().Item1;
 			}
 			Assert.Equal("complete", Ask("warning\",\"data\":{\"msg\":\"Full. Continue?\"}", YesNoChoice.No));
 			Assert.Equal(new[] { "Full. Continue? (closed)" }, phone.Dialogs);
@@ -113,21 +108,22 @@ namespace lanlaVo.Tests
 			Assert.Equal(2, Env.State.Rsvns.Skip(before).Count(x => x.Tables.Contains("201") && x.Lastname == "Wong"));
 		}
 
-		static ResponseActionables Done(TaskCompletionSource<string> done) => new ResponseActionables
+		public static ResponseActionables Done(TaskCompletionSource<(string, JObject)> done) => new ResponseActionables
 		{
-			onSuccess = (vm, client, msg, json, text) => done.TrySetResult("success"),
-			onError = (vm, client, msg, json, text) => done.TrySetResult("error " + json),
-			onComplete = (vm, client, msg) => done.TrySetResult("complete"),
+			onSuccess = (vm, client, msg, json, text) => done.TrySetResult(("success", json)),
+			onError = (vm, client, msg, json, text) => done.TrySetResult(("error", json)),
+			onComplete = (vm, client, msg) => done.TrySetResult(("complete", null)),
 		};
 
-		public static string Send(string url, Dictionary<string, object> form, RequestType method = RequestType.POST)
+		/// <summary>Sends as the screens do (a new sender each time, as resolving INetworkAction gives).</summary>
+		public static TaskCompletionSource<(string, JObject)> Send(string url, Dictionary<string, object> form = null, RequestType method = RequestType.GET)
 		{
-			var done = new TaskCompletionSource<string>();
-			Task.Run(() => Mvx.Resolve<INetworkAction>().execute(method, null, url, form, Done(done)));
-			return done.Wait();
+			var done = new TaskCompletionSource<(string, JObject)>();
+			Mvx.Resolve<INetworkAction>().execute(method, null, url, form ?? new Dictionary<string, object>(), Done(done));
+			return done;
 		}
 
 		public static void SignIn(string user, string password) =>
-			Assert.Equal("success", Send(Urls.AdminLogin, new Dictionary<string, object> { ["corporate"] = "demo", ["username"] = user, ["password"] = password }));
+			Assert.Equal("success", Send(Urls.AdminLogin, new Dictionary<string, object> { ["corporate"] = "demo", ["username"] = user, ["password"] = password }, RequestType.POST).Wait().Item1);
 	}
 }
