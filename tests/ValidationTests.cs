@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using lanlaVo.cs.app.opt.datetime;
 using lanlaVo.cs.db;
 using lanlaVo.cs.services.utils;
 using lanlaVo.cs.view_models.auth;
+using lanlaVo.cs.view_models.promotion;
 using lanlaVo.cs.view_models.reservation;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
@@ -10,7 +12,7 @@ using Xunit;
 
 namespace lanlaVo.Tests
 {
-	// The checks the screens make before and after they send (J2, J4, J5, J12).
+	// The checks the screens make before and after they send (J2, J4, J5, J12, J23).
 	public class ValidationTests
 	{
 		readonly Phone phone = Phone.Start();
@@ -86,6 +88,38 @@ namespace lanlaVo.Tests
 			cover.Checker = (vm, op) => op != EditCoverVModel.Operator.Add;
 			cover.AddCover.Execute(null);
 			Assert.Equal(1, (int)cover.Value);
+		}
+
+		// Each promotion step refuses Next on its own range: start from today, end not before start,
+		// both times, covers above 0, offer from 1 to 100.
+		[Fact]
+		public void PromotionStepsRefuseOutOfRangeValues()
+		{
+			var edit = new EditBenefitVModel(null);
+			bool Refused(AbEditBenefitStep step)
+			{
+				step.ViewAppeared();
+				return step.HasError;
+			}
+			edit.StartDate = OPTDateTime.Today.AddDays(-1);
+			Assert.True(Refused(edit.Items[0]));
+			edit.StartDate = OPTDateTime.Today.AddDays(2);
+			edit.EndDate = OPTDateTime.Today.AddDays(1);
+			Assert.True(Refused(edit.Items[0]));
+			edit.EndDate = null;
+			Assert.False(Refused(edit.Items[0]));
+			edit.EndTime = OPTDateTime.Today;
+			Assert.True(Refused(edit.Items[1]));
+			edit.StartTime = OPTDateTime.Today;
+			Assert.False(Refused(edit.Items[1]));
+			Assert.True(Refused(edit.Items[2]));
+			edit.Covers = 1;
+			Assert.False(Refused(edit.Items[2]));
+			Assert.True(Refused(edit.Items[3]));
+			edit.OfferValue = 101;
+			Assert.True(Refused(edit.Items[3]));
+			edit.OfferValue = 100;
+			Assert.False(Refused(edit.Items[3]));
 		}
 
 		// The prompt starts from the saved address; only https://<name>.welvevio.example/ is kept.
