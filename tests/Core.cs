@@ -59,7 +59,7 @@ namespace lanlaVo.Tests
 		/// <summary>Waits for a callback the app runs later (its requests are async void).</summary>
 		public static T Wait<T>(this TaskCompletionSource<T> done)
 		{
-			Assert.True(done.Task.Wait(TimeSpan.FromSeconds(20)), "no answer in time " + string.Join("|", Phone.Now?.Dialogs ?? new List<string>()));
+			Assert.True(done.Task.Wait(TimeSpan.FromSeconds(20)), "no answer in time");
 			return done.Task.Result;
 		}
 
@@ -72,12 +72,11 @@ namespace lanlaVo.Tests
 	}
 
 	/// <summary>
-	/// What the phone shows and answers: screens opened, dialogs, pages closed, restarts; the
+	/// In place of the phone's parts: what is shown and answered: screens opened, dialogs, pages closed, restarts; the
 	/// yes/no dialogs are answered with Answer, prompts with Prompt.
 	/// </summary>
-	public class Phone : AbstractCommonActions, IMvxViewPresenter, IMessageDisplay, IFactoryYesNoListMsgItemViewModel, IUserDialogs
+	public class Core : AbstractCommonActions, IMvxViewPresenter, IMessageDisplay, IFactoryYesNoListMsgItemViewModel, IUserDialogs
 	{
-		public static Phone Now;
 		public readonly List<MvxViewModelRequest> Shown = new List<MvxViewModelRequest>();
 		public readonly List<string> Dialogs = new List<string>();
 		public int Closed, Restarts;
@@ -86,31 +85,31 @@ namespace lanlaVo.Tests
 		public string Prompt;
 
 		/// <summary>A fresh container and data: CoreApp's registrations, then these parts.</summary>
-		public static Phone Start()
+		public static Core Start()
 		{
 			_ = Env.State;
 			MvxMainThread.Dispatch = null;
 			new CoreApp().Initialize();
-			var phone = Now = new Phone();
+			var core = new Core();
 			Mvx.RegisterSingleton<IMvxViewDispatcher>(new MvxViewDispatcher());
 			Mvx.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService());
 			Mvx.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
 			Mvx.RegisterSingleton<IMvxTextProvider>(new OPTResxTextProvider(new List<Type> { typeof(lanlaVo.resources.Strings) }));
 			Mvx.RegisterSingleton<AbstractDbConn>(new Db());
 			Mvx.RegisterSingleton<IConfigManager>(new Config());
-			Mvx.RegisterSingleton<AbstractCommonActions>(phone);
-			Mvx.RegisterSingleton<IMvxViewPresenter>(phone);
-			Mvx.RegisterSingleton<IMessageDisplay>(phone);
-			Mvx.RegisterSingleton<IFactoryYesNoViewModel>(phone);
-			Mvx.RegisterSingleton<IFactoryYesNoListMsgItemViewModel>(phone);
-			Mvx.RegisterSingleton<IUserDialogs>(phone);
+			Mvx.RegisterSingleton<AbstractCommonActions>(core);
+			Mvx.RegisterSingleton<IMvxViewPresenter>(core);
+			Mvx.RegisterSingleton<IMessageDisplay>(core);
+			Mvx.RegisterSingleton<IFactoryYesNoViewModel>(core);
+			Mvx.RegisterSingleton<IFactoryYesNoListMsgItemViewModel>(core);
+			Mvx.RegisterSingleton<IUserDialogs>(core);
 			Mvx.RegisterType<AbstractOptionsListVModel, Options>();
 			Mvx.RegisterType<AbstractErrorHandler, Errors>();
 			Mvx.RegisterType<AbstractErrorItem, ErrorItem>();
 			Mvx.RegisterType<IErrorCreator, ErrorCreator>();
 			DbHelper.GetConn().DeleteAll<DbFConfig>();
 			CookieStore.ClearCookies();
-			return phone;
+			return core;
 		}
 
 		public T Last<T>() where T : class => Shown.Select(r => (r as MvxViewModelInstanceRequest)?.ViewModelInstance as T).LastOrDefault(v => v != null);

@@ -16,7 +16,7 @@ namespace lanlaVo.Tests
 	// How every reply of the server is read (ResponseHandler) and sent again when the user confirms.
 	public class ResponseTests
 	{
-		readonly Phone phone = Phone.Start();
+		readonly Core core = Core.Start();
 
 		static (string, JObject) Handle(string body, HttpStatusCode status = HttpStatusCode.OK) => Reply(body, status).Wait();
 
@@ -51,24 +51,24 @@ namespace lanlaVo.Tests
 		public void DenialShowsItsDialog_AndClosingItClosesThePage()
 		{
 			Assert.Equal(("complete", (JObject)null), Handle("{\"result\":\"request_denied\",\"data\":{\"msg\":\"no\"}}"));
-			Assert.Equal("Request denied: You do not have access to this function.", phone.Dialogs.Single());
-			Assert.Equal(0, phone.Closed);
-			phone.Open.requestClose();
-			Assert.Equal(1, phone.Closed);
+			Assert.Equal("Request denied: You do not have access to this function.", core.Dialogs.Single());
+			Assert.Equal(0, core.Closed);
+			core.Open.requestClose();
+			Assert.Equal(1, core.Closed);
 		}
 
 		[Fact]
 		public void LoginActionOpensSignIn_SelectListActionAsksAndPassesThePick()
 		{
 			var login = Reply("{\"result\":\"action\",\"data\":{\"require_action\":\"login\",\"msg\":\"m\"}}");
-			Env.Until(() => phone.Shown.Any());
+			Env.Until(() => core.Shown.Any());
 			Assert.False(login.Task.IsCompleted);
-			Assert.Equal(typeof(LoginVModel), phone.Shown.Single().ViewModelType);
+			Assert.Equal(typeof(LoginVModel), core.Shown.Single().ViewModelType);
 
 			var reply = Reply("{\"result\":\"action\",\"data\":{\"require_action\":\"select_list\",\"title\":\"Pick\",\"v2_options\":[" +
 				"{\"type\":\"cat\",\"children\":[{\"name\":\"A\",\"value\":\"1\"},{\"name\":\"B\",\"value\":\"2\"}]},{\"name\":\"C\",\"value\":\"3\"}]}}");
-			Env.Until(() => phone.Last<Options>() != null);
-			var list = phone.Last<Options>();
+			Env.Until(() => core.Last<Options>() != null);
+			var list = core.Last<Options>();
 			Assert.Equal("Pick", list.Title);
 			Assert.Equal(new[] { "A", "B", "C" }, list.Items.Select(i => i.Name));
 			Assert.False(reply.Task.IsCompleted);
@@ -93,18 +93,18 @@ namespace lanlaVo.Tests
 			string Ask(string data, YesNoChoice answer)
 			{
 				SignIn("host", "host1234");
-				phone.Answer = answer;
+				core.Answer = answer;
 				var done = new TaskCompletionSource<(string, JObject)>();
 				var reply = new HttpResponseMessage { Content = new StringContent("{\"result\":\"" + data + "}") };
 				new ResponseHandler(RequestType.POST, null, Urls.ReservationSave, new HttpClient(), reply, new Dictionary<string, object>(form), Done(done));
 				return done.Wait().Item1;
 			}
 			Assert.Equal("complete", Ask("warning\",\"data\":{\"msg\":\"Full. Continue?\"}", YesNoChoice.No));
-			Assert.Equal(new[] { "Full. Continue? (closed)" }, phone.Dialogs);
+			Assert.Equal(new[] { "Full. Continue? (closed)" }, core.Dialogs);
 			Assert.Equal(before, Env.State.Rsvns.Count);
 			Assert.Equal("success", Ask("warning\",\"data\":{\"msg\":\"Full. Continue?\"}", YesNoChoice.Yes));
 			Assert.Equal("success", Ask("success\",\"data\":{\"warnings_v2\":{\"type\":\"t\",\"data\":[]}}", YesNoChoice.Yes));
-			Assert.Equal(3, phone.Dialogs.Count);
+			Assert.Equal(3, core.Dialogs.Count);
 			Assert.Equal(2, Env.State.Rsvns.Skip(before).Count(x => x.Tables.Contains("201") && x.Lastname == "Wong"));
 		}
 

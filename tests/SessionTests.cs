@@ -18,7 +18,7 @@ namespace lanlaVo.Tests
 	// Sign-in (J1), the session cookie kept and sent, the chosen restaurant sent, logout (J7).
 	public class SessionTests
 	{
-		readonly Phone phone = Phone.Start();
+		readonly Core core = Core.Start();
 
 		// The corporate code is kept even when sign-in fails, the username only when it succeeds; a
 		// restaurant picked from the server's list is sent (rid) with the session on the next request.
@@ -31,16 +31,16 @@ namespace lanlaVo.Tests
 			login.CorporateCode = "demo";
 			login.login("manager", "wrong1");
 			done.Wait();
-			Assert.Equal("An error occurred.: The corporate code, username or password is wrong.", phone.Dialogs.Single());
+			Assert.Equal("An error occurred.: The corporate code, username or password is wrong.", core.Dialogs.Single());
 			Assert.Equal("demo", DbHelper.GetConfigValue(IConfigManager.CORPORATE_CODE));
 			Assert.Equal("", DbHelper.GetConfigValue(IConfigManager.LAST_USERNAME));
 
 			login.login("manager", "welcome1");
-			Env.Until(() => phone.Last<Options>() != null);
-			var list = phone.Last<Options>();
+			Env.Until(() => core.Last<Options>() != null);
+			var list = core.Last<Options>();
 			list.DoSelectedItem(list.Items.Single(i => i.Name == "Garden Tea House"));
 			list.ConfirmSelection();
-			Assert.Equal(typeof(PreloadVModel), phone.Shown.Last().ViewModelType);
+			Assert.Equal(typeof(PreloadVModel), core.Shown.Last().ViewModelType);
 			Assert.Equal(12, Mvx.Resolve<GlobalSelectedRestaurant>().Id);
 			Assert.Equal("manager", DbHelper.GetConfigValue(IConfigManager.LAST_USERNAME));
 			Assert.Contains("lvsid", CookieStore.JsonValue);
@@ -58,15 +58,15 @@ namespace lanlaVo.Tests
 			ResponseTests.SignIn("host", "host1234");
 			DbHelper.Replace(new DbFConfig(IConfigManager.CUSTOM_URL, "https://east.welvevio.example/"));
 			var other = ResponseTests.Send(Urls.AdminPreload);
-			Env.Until(() => phone.Shown.Any());
-			Assert.Equal(typeof(LoginVModel), phone.Shown.Single().ViewModelType);
+			Env.Until(() => core.Shown.Any());
+			Assert.Equal(typeof(LoginVModel), core.Shown.Single().ViewModelType);
 			Assert.False(other.Task.IsCompleted);
 
 			DbHelper.Replace(new DbFConfig(IConfigManager.CUSTOM_URL, ""));
 			ResponseTests.SignIn("host", "host1234");
 			int sessions = Env.State.Sessions.Count;
 			var done = new TaskCompletionSource<(string, Newtonsoft.Json.Linq.JObject)>();
-			phone.Logout(null, null, ResponseTests.Done(done));
+			core.Logout(null, null, ResponseTests.Done(done));
 			Assert.Equal("success", done.Wait().Item1);
 			Assert.Equal(sessions - 1, Env.State.Sessions.Count);
 			Assert.DoesNotContain("lvsid", CookieStore.JsonValue);

@@ -19,7 +19,7 @@ namespace lanlaVo.Tests
 	// configuration, the timezone the times are shown in, the language and restaurant (J25).
 	public class SettingsTests
 	{
-		readonly Phone phone = Phone.Start();
+		readonly Core core = Core.Start();
 
 		[Fact]
 		public void ConfigurationSurvivesARestart_AndTimesFollowItsTimezone()
@@ -51,7 +51,7 @@ namespace lanlaVo.Tests
 			var settings = ValidationTests.Open<SettingsVModel>();
 			Assert.True(settings.SelectRestaurantEnabled);
 			settings.ShowRestaurantSelectionUI((list, item) => settings.SelectedRestaurant = item);
-			var options = phone.Last<Options>();
+			var options = core.Last<Options>();
 			Assert.Equal(new[] { "Harbour Grill", "Garden Tea House" }, options.Items.Select(i => i.Name));
 			options.DoSelectedItem(options.Items[1]);
 			options.ConfirmSelection();
@@ -61,7 +61,7 @@ namespace lanlaVo.Tests
 			Assert.Equal("tc", DbHelper.GetConfigValue(IConfigManager.DISPLAY_LANGUAGE));
 			Assert.EndsWith("/tc/auth/login/", Urls.getUrl(Urls.AdminLogin));
 			Assert.Equal("zh-HK", ((OPTResxTextProvider)Mvx.Resolve<IMvxTextProvider>()).CurrentLanguage.Name);
-			Assert.Equal(1, phone.Restarts);
+			Assert.Equal(1, core.Restarts);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace lanlaVo.Tests
 	// The checks the screens make before and after they send (J2, J4, J5, J12, J23).
 	public class ValidationTests
 	{
-		readonly Phone phone = Phone.Start();
+		readonly Core core = Core.Start();
 
 		public static T Open<T>(IDictionary<string, string> bundle = null) where T : IMvxViewModel =>
 			(T)Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(typeof(T), new MvxBundle(bundle), null), null);
@@ -55,7 +55,7 @@ namespace lanlaVo.Tests
 			pages[2].SubmitCommand.Execute(null);
 			Assert.False(done.Wait());
 			Assert.Equal(2, form.ScrollToPage);
-			Assert.Equal("An error occurred.: The passwords differ.", phone.Dialogs.Single());
+			Assert.Equal("An error occurred.: The passwords differ.", core.Dialogs.Single());
 
 			done = new System.Threading.Tasks.TaskCompletionSource<bool>();
 			pages[2].ConfirmPassword = "secret1";
@@ -127,14 +127,14 @@ namespace lanlaVo.Tests
 		public void ChangeDomainKeepsOnlyTheServersPattern()
 		{
 			var login = Open<LoginVModel>();
-			phone.Prompt = "https://east.welvevio.example/";
+			core.Prompt = "https://east.welvevio.example/";
 			login.ChangeDomain.Execute(null);
 			Assert.Equal("https://east.welvevio.example/", Urls.PREFIX);
-			phone.Prompt = "https://east.other.example/";
+			core.Prompt = "https://east.other.example/";
 			login.ChangeDomain.Execute(null);
-			phone.Prompt = "http://east.welvevio.example/";
+			core.Prompt = "http://east.welvevio.example/";
 			login.ChangeDomain.Execute(null);
-			Assert.Equal(new[] { Urls._PREFIX_ENTERPRISE, "https://east.welvevio.example/", "https://east.welvevio.example/" }, phone.Dialogs);
+			Assert.Equal(new[] { Urls._PREFIX_ENTERPRISE, "https://east.welvevio.example/", "https://east.welvevio.example/" }, core.Dialogs);
 			Assert.Equal("https://east.welvevio.example/", DbHelper.GetConfigValue(IConfigManager.CUSTOM_URL));
 		}
 	}
