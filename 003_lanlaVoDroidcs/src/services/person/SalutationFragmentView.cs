@@ -105,7 +105,7 @@ namespace lanlaVo.Droid.cs.services.person
             var result = base.OnCreateView(inflater, container, savedInstanceState);
 
             // Resolved by numeric resource id.
-            this.spinner = je.FindViewById<Spinner>(2131231278);
+            this.spinner = mView.FindViewById<Spinner>(2131231278);
 
             // Only a salutation whose ID differs from the current one is written back, which stops
             // the handler from re-triggering itself.

@@ -107,7 +107,7 @@ namespace lanlaVo.Droid.cs.services.reservation
             var result = base.OnCreateView(inflater, container, savedInstanceState);
 
             // Resolved by numeric resource id.
-            this.spinner = je.FindViewById<Spinner>(2131231278);
+            this.spinner = mView.FindViewById<Spinner>(2131231278);
 
             // Selecting an entry pushes it to the view model only when its id differs, which stops
             // the selection from echoing back through the change handler.

@@ -10,14 +10,12 @@ namespace lanlaVo.Droid.cs.views.auth
     using MvvmCross.Droid.Support.V4;
     using MvvmCross.Binding.Droid.BindingContext;
     using lanlaVo.cs.view_models.auth;
-    using lanlaVo.cs.view_models.menu;
     using lanlaVo.cs.view_models;
     using lanlaVo.cs.app.opt.view_models;
     using lanlaVo.Droid.cs.app.opt.layouts;
     using MvvmCross.Core.ViewModels;
     using System.Collections.Generic;
     using lanlaVo.Droid.cs.app.opt.layouts.fragments.location;
-    using lanlaVo.cs.app.opt.api_files;
     using Android.Support.V4.View;
     using lanlaVo.cs.app.opt.ui;
     using lanlaVo.cs.app.opt.utils;
@@ -79,7 +77,7 @@ namespace lanlaVo.Droid.cs.views.auth
                 // its own part view model, and OnAttach links each one to the activity's view
                 // model.
                 mPager.Adapter = new MvxCachingFragmentStatePagerAdapter(this, this.SupportFragmentManager, fragment_infos);
-                mPager.SetPageTransformer(true, new ZoomOutPageTransformer());
+                mPager.SetPageTransformer(true, this);
 
             }
         }

@@ -16,9 +16,6 @@ using MvvmCross.Droid.Support.V7.RecyclerView;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Binding.Attributes;
 
-using lanlaVo.Droid.cs.app.opt.ui.recycler_adaptor.item_decorator;
-using lanlaVo.Droid.cs.app.opt.ui.adaptor.viewpager;
-using lanlaVo.Droid.cs.app.opt.ui.recycler_adaptor.holder;
 using lanlaVo.Droid.cs.app.opt.core;
 using lanlaVo.Droid.cs.views_fragments.reservation;
 using lanlaVo.cs.app.opt.helpers.datetime;

@@ -5,14 +5,12 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Core.ViewModels;
-using lanlaVo.cs.app.opt.core.ui.activity;
 using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.enums.reservation;
 using lanlaVo.cs.view_models.reservation;
 using lanlaVo.Droid.cs.app.opt.core;
 using lanlaVo.Droid.cs.app.opt.ui.list;
 using Object = Java.Lang.Object;
-using static lanlaVo.cs.view_models.reservation.ReservationViewVModel.PrefItm.PREF_ITEM_KEYS;
 
 
 namespace lanlaVo.Droid.cs.views.reservation

@@ -9,30 +9,16 @@ using MvvmCross.Localization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using lanlaVo.Droid.cs.app.opt.core;
-using lanlaVo.Droid.cs.app.opt.ui.frags;
-using lanlaVo.Droid.cs.app.opt.ui.rest;
-using lanlaVo.Droid.cs.app.opt.view;
 using lanlaVo.Droid.cs.services.datetime;
-using lanlaVo.Droid.cs.util.widget;
-using lanlaVo.Droid.cs.views_fragments.restaurant.content;
 using lanlaVo.cs.app.opt.datetime;
-using lanlaVo.cs.app.opt.rest;
-using lanlaVo.cs.app.opt.ui.rest;
 using lanlaVo.cs.app.opt.utils;
-using lanlaVo.cs.models.channel_message;
-using lanlaVo.cs.services.data;
 using lanlaVo.cs.services.datetime;
-using lanlaVo.cs.services.mobile.gcm;
-using lanlaVo.cs.services.rest.client;
-using lanlaVo.cs.services.ui;
-using lanlaVo.cs.services.ui.action;
 using lanlaVo.cs.utils;
 using lanlaVo.cs.view_models.auth;
 using lanlaVo.cs.view_models.reservation;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.view_models.utils;
 using System.Net.Http;
-using lanlaVo.cs.app.opt.ws;
 
 namespace lanlaVo.Droid.cs.views.restaurant {
     /// <summary>

@@ -8,10 +8,8 @@ using lanlaVo.Droid.cs.util.widget;
 using lanlaVo.Droid.cs.views_fragments.restaurant;
 using lanlaVo.cs.app.opt.datetime;
 using lanlaVo.cs.app.opt.ui.list;
-using lanlaVo.cs.app.opt.ui.rest.option;
 using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.db.tables;
-using lanlaVo.cs.services.rest.client;
 using lanlaVo.cs.services.utils;
 using lanlaVo.cs.view_models.auth;
 using lanlaVo.cs.view_models.restaurant;
@@ -22,7 +20,6 @@ using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.Droid.cs.views.auth;
 using lanlaVo.cs.utils;
 using Plugin.DownloadManager;
-using lanlaVo.cs.services.data;
 using SQLite;
 using Android.Content.PM;
 

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Droid.Shared.Attributes;
 using lanlaVo.cs.app.opt.helpers.utils;
-using lanlaVo.cs.view_models.call_history;
 using lanlaVo.cs.view_models.person;
 using lanlaVo.Droid.cs.app.opt.core.fragment;
 using lanlaVo.Droid.cs.views_fragments.reservation;

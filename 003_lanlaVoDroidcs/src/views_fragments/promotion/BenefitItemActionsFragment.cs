@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using lanlaVo.cs;
 using lanlaVo.cs.view_models.promotion;
-using lanlaVo.Droid.cs.app.opt.core.animation;
 using lanlaVo.Droid.cs.views.promotion;
 
 namespace lanlaVo.Droid.cs.views_fragments.promotion

@@ -11,7 +11,6 @@ using lanlaVo.cs.view_models.promotion;
 using lanlaVo.Droid.cs.app.opt.core.fragment;
 using lanlaVo.Droid.cs.app.opt.layouts.fragments.auth;
 using lanlaVo.Droid.cs.app.opt.services;
-using lanlaVo.Droid.cs.app.opt.views;
 using static lanlaVo.cs.app.opt.view_models.auth.PwdVerifyFragmentVModel;
 
 namespace lanlaVo.Droid.cs.views_fragments.promotion

@@ -48,7 +48,7 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            input_cover_count = this.je.FindViewById<EditText>(Resource.Id.count);
+            input_cover_count = this.mView.FindViewById<EditText>(Resource.Id.count);
         }
 
         public override void OnStart()
@@ -56,7 +56,7 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
             base.OnStart();
 
             // The keyboard is shown on every start so the count can be typed right away.
-            lanlaVo.Droid.cs.app.opt.helpers.AndroidSpecificActions.ShowKeyboard(Activity, this.je, input_cover_count);
+            lanlaVo.Droid.cs.app.opt.helpers.AndroidSpecificActions.ShowKeyboard(Activity, this.mView, input_cover_count);
         }
 
         public override void OnStop()

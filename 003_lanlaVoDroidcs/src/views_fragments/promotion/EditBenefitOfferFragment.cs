@@ -47,14 +47,14 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            input_offer_count = this.je.FindViewById<EditText>(Resource.Id.count);
+            input_offer_count = this.mView.FindViewById<EditText>(Resource.Id.count);
         }
 
         public override void OnStart()
         {
             base.OnStart();
 
-            AndroidSpecificActions.ShowKeyboard(Activity, this.je, input_offer_count);
+            AndroidSpecificActions.ShowKeyboard(Activity, this.mView, input_offer_count);
         }
 
         public override void OnStop()

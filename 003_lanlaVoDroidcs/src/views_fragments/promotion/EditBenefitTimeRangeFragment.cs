@@ -8,7 +8,6 @@ using MvvmCross.Platform.Platform;
 using lanlaVo.cs;
 using lanlaVo.cs.services.datetime;
 using lanlaVo.cs.view_models.promotion;
-using lanlaVo.Droid.cs.app.opt.core.animation;
 using lanlaVo.Droid.cs.app.opt.core.fragment;
 using lanlaVo.Droid.cs.services.datetime;
 
@@ -40,8 +39,8 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            time_from = this.je.FindViewById<TextView>(Resource.Id.time_from);
-            time_to = this.je.FindViewById<TextView>(Resource.Id.time_to);
+            time_from = this.mView.FindViewById<TextView>(Resource.Id.time_from);
+            time_to = this.mView.FindViewById<TextView>(Resource.Id.time_to);
 
             time_from.Click += (sender, e) =>
             {

@@ -15,7 +15,6 @@ using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.Droid.cs.app.opt.ui.dialog;
 using lanlaVo.Droid.cs.views_fragments.restaurant;
 using FragmentManager = Android.Support.V4.App.FragmentManager;
-using DialogFragment = lanlaVo.Droid.cs.app.opt.ui.dialog.DialogFragment;
 using FragmentActivity = Android.Support.V4.App.FragmentActivity;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 namespace lanlaVo.Droid.cs.views_fragments.reservation

@@ -20,7 +20,6 @@ using lanlaVo.cs.app.opt.helpers.utils;
 using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.app.opt.view_models.messaging;
 using lanlaVo.cs.view_models.reservation;
-using YesNoDialogFragment = lanlaVo.cs.app.opt.helpers.messaging.YesNoDialogFragment;
 using YesNoActionDialogFragment = lanlaVo.Droid.cs.app.opt.helpers.messaging.YesNoActionDialogFragment;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 using FragmentManager = Android.Support.V4.App.FragmentManager;

@@ -12,7 +12,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Droid.Platform;
 using lanlaVo.Droid.cs.app.opt.ui.dialog;
 using lanlaVo.Droid.cs.views_fragments.restaurant;
-using lanlaVo.Droid.cs.views.dialogs;
 using lanlaVo.cs.view_models.restaurant;
 using lanlaVo.cs.network;
 using lanlaVo.cs.network.utils;

@@ -12,7 +12,6 @@ using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.app.opt.helpers.utils;
 using lanlaVo.cs.view_holders;
 using lanlaVo.cs.view_models.restaurant;
-using lanlaVo.Droid.cs.app.opt.adapters;
 using lanlaVo.Droid.cs.app.opt.ui;
 using lanlaVo.Droid.cs.app.opt.ui.list;
 using lanlaVo.cs.network.utils;

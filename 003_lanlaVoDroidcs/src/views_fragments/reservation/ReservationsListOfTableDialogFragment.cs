@@ -13,7 +13,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Droid.Platform;
 using lanlaVo.cs.app.opt.utils;
 using lanlaVo.Droid.cs.app.opt.ui.dialog;
-using lanlaVo.Droid.cs.views.dialogs;
 using lanlaVo.Droid.cs.views.reservation;
 
 

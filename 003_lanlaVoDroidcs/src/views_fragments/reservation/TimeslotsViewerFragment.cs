@@ -18,7 +18,6 @@ using lanlaVo.cs.app.opt.helpers.datetime;
 using lanlaVo.cs.app.opt.datetime;
 using lanlaVo.cs.services.datetime;
 using lanlaVo.cs.helpers.reservation;
-using lanlaVo.cs.app.opt.constants;
 using MvvmCross.Binding.Droid.Views;
 using lanlaVo.Droid.cs.view_holders.reservation;
 using MvvmCross.Plugins.Color;

@@ -18,7 +18,6 @@ using lanlaVo.cs.view_models.reservation;
 
 using lanlaVo.Droid.cs.app.opt.ui.dialog;
 using lanlaVo.Droid.cs.app.opt.core.fragment;
-using lanlaVo.Droid.cs.app.opt.helpers.datetime;
 using lanlaVo.Droid.cs.views_fragments.reservation;
 
 using lanlaVo.cs.app.opt.helpers.datetime;

@@ -21,7 +21,6 @@ using lanlaVo.cs.view_models.reservation;
 using lanlaVo.cs.view_models.restaurant;
 
 using lanlaVo.Droid.cs.app.opt.core.fragment;
-using lanlaVo.Droid.cs.app.opt.helpers.datetime;
 
 using lanlaVo.Droid.cs.views_fragments.reservation;
 

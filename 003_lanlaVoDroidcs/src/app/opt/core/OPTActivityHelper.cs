@@ -72,7 +72,7 @@ namespace lanlaVo.Droid.cs.app.opt.core
                 }
 
                 _call_actions_dialog = new CallerInfoDialogFragment();
-                _call_actions_dialog.ShowViewModel<CallerInfoWrapperVModel>(new CallerInfoWrapperVModel(Mvx.Resolve<IMvxNavigationService>())
+                _call_actions_dialog.ShowViewModel(new CallerInfoWrapperVModel(Mvx.Resolve<IMvxNavigationService>())
                 {
                     Tel = tel
                 });

@@ -6,8 +6,6 @@ namespace lanlaVo.Droid.cs.services.chat.auth
 
     using lanlaVo.cs.services.chat.auth;
     using lanlaVo.cs.services.chat.user;
-    using lanlaVo.cs.services.events.network;
-    using lanlaVo.cs.services.setup;
 
     using MvvmCross.Platform;
 

@@ -14,10 +14,8 @@ using Android.Support.V4.App;
 using lanlaVo.cs.app.opt.view.messaging;
 using lanlaVo.cs.app.opt.view_models.messaging;
 
-using lanlaVo.Droid.cs.app.opt.view.messaging;
 
 using lanlaVo.cs.app.opt;
-using lanlaVo.cs.app.opt.helpers.constants;
 using lanlaVo.cs.app.opt.helpers.messaging;
 
 using MvvmCross.Platform.Droid.Platform;

@@ -44,7 +44,7 @@ namespace lanlaVo.Droid.cs.app.opt.layouts.fragments
         }
 
         // Use this instead of a constructor for the binding to work.
-        public static BasicNumberPickerFragment NewInstance(int init_number, string dialog_title, string postfix)
+        public static BasicNumberPickerFragment NewInstance(int init_number, string dialog_title, string postfix = null)
         {
             BasicNumberPickerFragment basic = new BasicNumberPickerFragment();
 

@@ -1,0 +1,65 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Util;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Droid.Platform;
+using lanlaVo.cs.app.opt.helpers;
+
+namespace lanlaVo.Droid.cs.app.opt.helpers
+{
+    /// <summary>
+    /// The Android side of the common actions: device, package and screen facts from the system,
+    /// pages closed and the app restarted through its activities.
+    /// </summary>
+    public class AndroidCommonActions : AbstractCommonActions
+    {
+        private static Context Context => Application.Context;
+
+        private static PackageInfo Package => Context.PackageManager.GetPackageInfo(Context.PackageName, 0);
+
+        public override string GetDeviceType() => "android";
+
+        public override void CloseCurrentPage() => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity?.Finish();
+
+        public override string GetVersionName() => Package.VersionName;
+
+        public override string GetVersionNumber() => Package.VersionCode.ToString();
+
+        public override string GetVersionString() => Package.VersionName;
+
+        /// <summary>
+        /// Starts the launcher on a fresh task, so every screen is built again.
+        /// </summary>
+        public override void RestartApp()
+        {
+            Intent intent = new Intent(Context, typeof(SplashScreenActivity));
+            intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
+            Context.StartActivity(intent);
+        }
+
+        /// <summary>
+        /// The screen's width and height in pixels.
+        /// </summary>
+        public override int[] GetDimension()
+        {
+            DisplayMetrics metrics = Context.Resources.DisplayMetrics;
+            return new int[] { metrics.WidthPixels, metrics.HeightPixels };
+        }
+
+        public override string GetPackageName() => Context.PackageName;
+
+        protected override string GetPrivateDeviceId() =>
+            Android.Provider.Settings.Secure.GetString(Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId);
+
+        /// <summary>
+        /// The width of widthDp in pixels, or the screen's width when the screen is narrower.
+        /// </summary>
+        public static int GetBestFitDialogWidth(Resources res, int widthDp)
+        {
+            return Math.Min((int)TypedValue.ApplyDimension(ComplexUnitType.Dip, widthDp, res.DisplayMetrics), res.DisplayMetrics.WidthPixels);
+        }
+    }
+}
