@@ -452,7 +452,7 @@ namespace MvvmCross.Binding.Droid.BindingContext
 			}
 		}
 
-		// Inflates the layout and binds each view's MvxBind clauses.
+		// Inflates the layout and binds each view's MvxBind clauses (list rows are bound to their items by their adapter).
 		public View BindingInflate(int resourceId, ViewGroup viewGroup, bool attachToRoot)
 		{
 			var view = LayoutInflater.Inflate(resourceId, viewGroup, false);
@@ -467,7 +467,7 @@ namespace MvvmCross.Binding.Droid.BindingContext
 			if (view.Attributes?.GetAttributeValue(null, "MvxBind") is string text)
 				foreach (var description in MvxBindingDescription.Parse(text))
 					Add(view, description);
-			if (view is ViewGroup group)
+			if (view is ViewGroup group && !(view is IMvxListItemView))
 				for (int i = 0; i < group.ChildCount; i++) Bind(group.GetChildAt(i));
 		}
 

@@ -94,9 +94,16 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
 		protected Type GetCurrentActivityViewModelType() => (TopActivity as IMvxAndroidView)?.ViewModel?.GetType();
 
-		// For a view without a presentation attribute: an activity.
+		// For a view without a presentation attribute: by the view's type.
 		public virtual MvxBasePresentationAttribute CreatePresentationAttribute(Type viewModelType, Type viewType)
-			=> new MvxActivityPresentationAttribute { ViewType = viewType, ViewModelType = viewModelType };
+		{
+			var attribute = typeof(DialogFragment).IsAssignableFrom(viewType) ? new MvxDialogFragmentPresentationAttribute()
+				: typeof(Fragment).IsAssignableFrom(viewType) ? new MvxFragmentPresentationAttribute(GetCurrentActivityViewModelType())
+				: (MvxBasePresentationAttribute)new MvxActivityPresentationAttribute();
+			attribute.ViewType = viewType;
+			attribute.ViewModelType = viewModelType;
+			return attribute;
+		}
 
 		public virtual void Show(MvxViewModelRequest request)
 		{

@@ -222,7 +222,7 @@ namespace MvvmCross.Droid.Support.V4
 		public new TViewModel ViewModel { get => base.ViewModel as TViewModel; set => base.ViewModel = value; }
 	}
 
-	// As MvxFragment, for a dialog fragment.
+	// As MvxFragment, for a dialog fragment; it inflates its bound layouts itself.
 	public class MvxDialogFragment : DialogFragment, IMvxAndroidView
 	{
 		MvxViewState _state;
@@ -235,6 +235,7 @@ namespace MvvmCross.Droid.Support.V4
 		public object DataContext { get => State.Binding.DataContext; set => State.Binding.DataContext = value; }
 		public IMvxBindingContext BindingContext => State.Binding;
 		public virtual void OnViewModelSet() { }
+		public View BindingInflate(int resourceId, ViewGroup viewGroup, bool attachToRoot) => State.Binding.BindingInflate(resourceId, viewGroup, attachToRoot);
 
 		public override void OnViewCreated(View view, Bundle savedInstanceState) { base.OnViewCreated(view, savedInstanceState); State.Lifecycle?.ViewCreated(); }
 		public override void OnStart() { base.OnStart(); State.Lifecycle?.ViewAppearing(); }
