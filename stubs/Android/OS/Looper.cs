@@ -8,7 +8,6 @@ namespace Android.OS
 	public sealed class Looper : Java.Lang.Object
 	{
 		public static Looper MainLooper { get; } = new Looper();
-		public static Looper MyLooper() => MainLooper.IsCurrentThread ? MainLooper : null;
 
 		readonly object gate = new object();
 		readonly List<(long due, long seq, Action work)> queue = new List<(long, long, Action)>();
@@ -28,9 +27,10 @@ namespace Android.OS
 			}
 		}
 
-		/// <summary>Makes the calling thread the main thread: work and awaits of the app come back to it.</summary>
-		internal void Attach()
+		/// <summary>Makes the calling thread the main thread: work and awaits of the app come back to it. Clear drops the queued work.</summary>
+		internal void Attach(bool clear = false)
 		{
+			if (clear) lock (gate) queue.Clear();
 			thread = Thread.CurrentThread;
 			SynchronizationContext.SetSynchronizationContext(new MainContext(this));
 		}
