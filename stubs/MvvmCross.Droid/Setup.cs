@@ -69,14 +69,16 @@ namespace MvvmCross.Droid.Platform
 
 		protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry) => MvxAndroidTargetBindings.Fill(registry);
 
-		// The main-thread hook, then CreateApp, the app's Initialize, the plugin bootstraps of the app's assembly, the navigation
+		// The main-thread hook (setup runs on the main thread, whose synchronization context tells it), then CreateApp, the app's Initialize, the plugin bootstraps of the app's assembly, the navigation
 		// services, the presenter, the converter and target binding registries, InitializeLastChance.
 		public virtual void Initialize()
 		{
+			var mainThread = SynchronizationContext.Current;
+			var handler = new Handler(Looper.MainLooper);
 			MvxMainThread.Dispatch = action =>
 			{
-				if (Looper.MyLooper() == Looper.MainLooper) action();
-				else new Handler(Looper.MainLooper).Post(action);
+				if (mainThread != null && SynchronizationContext.Current == mainThread) action();
+				else handler.Post(action);
 			};
 			if (CreateDebugTrace() is IMvxTrace trace) Mvx.RegisterSingleton(trace);
 			Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(new MvxAndroidCurrentTopActivity());

@@ -55,7 +55,7 @@ namespace MvvmCross.Droid.Views
 		// request for the view's view model type), OnViewModelSet, ViewCreated.
 		internal void Create(Activity activity, Action onViewModelSet)
 		{
-			MvxAndroidSetupSingleton.EnsureSingletonAvailable(activity.ApplicationContext).EnsureInitialized();
+			MvxAndroidSetupSingleton.EnsureSingletonAvailable(Application.Context).EnsureInitialized();
 			MvxAndroidCurrentTopActivity.Shown(activity);
 			var request = MvxNavigationSerializer.Read(activity.Intent);
 			var type = MvxViewModelTypes.Of(activity.GetType());
@@ -125,7 +125,7 @@ namespace MvvmCross.Droid.Views
 		public IMvxViewModel ViewModel { get => _state.ViewModel; set => _state.ViewModel = value; }
 		public object DataContext { get => _state.Binding.DataContext; set => _state.Binding.DataContext = value; }
 		public IMvxBindingContext BindingContext => _state.Binding;
-		public new void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
+		public override void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
 		protected virtual void OnViewModelSet() { }
 
 		protected override void OnCreate(Bundle bundle) { base.OnCreate(bundle); _state.Create(this, OnViewModelSet); }
@@ -153,7 +153,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 		public IMvxViewModel ViewModel { get => _state.ViewModel; set => _state.ViewModel = value; }
 		public object DataContext { get => _state.Binding.DataContext; set => _state.Binding.DataContext = value; }
 		public IMvxBindingContext BindingContext => _state.Binding;
-		public new void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
+		public override void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
 		protected virtual void OnViewModelSet() { }
 
 		protected override void OnCreate(Bundle bundle) { base.OnCreate(bundle); _state.Create(this, OnViewModelSet); }
@@ -181,7 +181,7 @@ namespace MvvmCross.Droid.Support.V4
 		public IMvxViewModel ViewModel { get => _state.ViewModel; set => _state.ViewModel = value; }
 		public object DataContext { get => _state.Binding.DataContext; set => _state.Binding.DataContext = value; }
 		public IMvxBindingContext BindingContext => _state.Binding;
-		public new void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
+		public override void SetContentView(int layoutResId) => SetContentView(_state.Binding.BindingInflate(layoutResId, null, false));
 		protected virtual void OnViewModelSet() { }
 
 		protected override void OnCreate(Bundle bundle) { base.OnCreate(bundle); _state.Create(this, OnViewModelSet); }
