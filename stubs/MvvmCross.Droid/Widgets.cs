@@ -45,6 +45,7 @@ namespace MvvmCross.Binding.Droid.Views
 	// One row per item: the item template bound to the item; the rows are rebuilt when the items change.
 	public class MvxAdapter : BaseAdapter, IMvxAdapter
 	{
+		readonly List<MvxListItemView> _rows = new List<MvxListItemView>();
 		IEnumerable _itemsSource;
 
 		public MvxAdapter(Context context) : this(context, new MvxAndroidBindingContext(() => context)) { }
@@ -75,8 +76,11 @@ namespace MvvmCross.Binding.Droid.Views
 			}
 		}
 
+		// The rows shown are rebuilt: the old ones stop following their items.
 		void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => MvxMainThread.Run(() =>
 		{
+			foreach (var row in _rows) row.ClearBindings();
+			_rows.Clear();
 			NotifyDataSetChanged();
 			Changed?.Invoke();
 		});
@@ -103,7 +107,9 @@ namespace MvvmCross.Binding.Droid.Views
 				row.DataContext = source;
 				return convertView;
 			}
-			return (View)CreateBindableView(source, parent, templateId);
+			var view = CreateBindableView(source, parent, templateId);
+			if (view is MvxListItemView created) _rows.Add(created);
+			return (View)view;
 		}
 
 		protected virtual IMvxListItemView CreateBindableView(object dataContext, ViewGroup parent, int templateId)
@@ -136,6 +142,8 @@ namespace MvvmCross.Binding.Droid.Views
 				ShowText();
 			}
 		}
+
+		internal void ClearBindings() => _binding.ClearAllBindings();
 
 		// A template of Android's own (one text view, nothing bound) shows the item's text.
 		void ShowText()
