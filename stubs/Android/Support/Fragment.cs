@@ -28,6 +28,7 @@ namespace Android.Support.V4.App
 	{
 		FragmentManager child;
 		internal State state;
+		internal bool CreatingView;
 
 		public Fragment() { }
 		public Fragment(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
@@ -72,7 +73,10 @@ namespace Android.Support.V4.App
 			state = State.Created;
 			OnAttach((Context)Activity);
 			OnCreate(null);
+			CreatingView = true;
 			View = CreateView(LayoutInflater.From(Activity), container);
+			CreatingView = false;
+			child?.RunPending();
 			if (View != null) OnViewCreated(View, null);
 			OnActivityCreated(null);
 		}
@@ -131,6 +135,23 @@ namespace Android.Support.V4.App
 		/// <summary>Transactions run when committed: nothing is ever pending.</summary>
 		public bool ExecutePendingTransactions() => false;
 
+		readonly List<Action> pending = new List<Action>();
+
+		/// <summary>Transactions committed while the parent fragment builds its view wait for that view, as Android runs commits later.</summary>
+		internal bool Defer(List<Action> steps)
+		{
+			if (parent?.CreatingView != true) return false;
+			pending.AddRange(steps);
+			return true;
+		}
+
+		internal void RunPending()
+		{
+			var steps = pending.ToList();
+			pending.Clear();
+			steps.ForEach(step => step());
+		}
+
 		internal void Add(int containerId, Fragment fragment, string tag)
 		{
 			ViewGroup container = null;
@@ -172,10 +193,11 @@ namespace Android.Support.V4.App
 		});
 		public FragmentTransaction Remove(Fragment fragment) => Step(() => manager.Remove(fragment));
 
-		/// <summary>Runs the steps now.</summary>
+		/// <summary>Runs the steps now (or once the parent fragment's view is built).</summary>
 		public int Commit()
 		{
-			foreach (var step in steps) step();
+			if (!manager.Defer(steps))
+				foreach (var step in steps) step();
 			steps.Clear();
 			return 0;
 		}

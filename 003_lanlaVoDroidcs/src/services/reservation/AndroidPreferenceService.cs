@@ -5,7 +5,6 @@ namespace lanlaVo.Droid.cs.services.reservation
 
     using Android.Graphics;
 
-    using InterfacesCore.ImageManager;
 
     using lanlaVo.cs.services.reservation;
 

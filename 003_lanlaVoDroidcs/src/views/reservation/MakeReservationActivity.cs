@@ -44,7 +44,6 @@ using lanlaVo.Droid.cs.services.datetime;
 using lanlaVo.Droid.cs.services.person;
 using lanlaVo.Droid.cs.services.reservation;
 using lanlaVo.Droid.cs.views_fragments.reservation;
-using Splat;
 using System;
 using System.Collections.Generic;
 using System.Linq;

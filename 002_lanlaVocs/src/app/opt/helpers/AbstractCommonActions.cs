@@ -80,7 +80,7 @@ namespace lanlaVo.cs.app.opt.helpers
 					break;
 				}
 			case "jit_dining": {
-					Type = typeof(JitFrontPageVModel);
+					Type = typeof(lanlaVo.cs.view_models.promotion.BenefitListVModel);
 					break;
 				}
 			case "reservation_list": {

@@ -63,7 +63,7 @@ namespace lanlaVo.Droid.cs.app.opt.core
 
             if (this.ViewModel is lanlaVo.cs.app.opt.view_models.BaseViewModel)
             {
-                ((lanlaVo.cs.app.opt.view_models.BaseViewModel)this.ViewModel).RemoveToastFrameAction = new Action(RemoveAdditionalFrame);
+                ((lanlaVo.cs.app.opt.view_models.BaseViewModel)(object)this.ViewModel).RemoveToastFrameAction = new Action(RemoveAdditionalFrame);
             }
         }
 

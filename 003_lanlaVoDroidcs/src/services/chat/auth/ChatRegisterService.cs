@@ -12,7 +12,6 @@ namespace lanlaVo.Droid.cs.services.chat.auth
     using lanlaVo.cs.services.chat;
     using lanlaVo.Droid.cs.services.chat.listener;
 
-    using InterfacesCore.Chat;
 
     /// <summary>
     /// Android override of ChatRegisterService.

@@ -4,7 +4,6 @@ namespace lanlaVo.Droid.cs.services.chat.listener
 
     using Android.Content;
 
-    using InterfacesCore.Chat;
 
     using lanlaVo.cs.services.chat.auth;
 

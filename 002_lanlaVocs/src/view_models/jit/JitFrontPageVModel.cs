@@ -1,8 +1,0 @@
-using lanlaVo.cs.app.opt.view_models;
-
-namespace lanlaVo.cs.view_models.jit
-{
-    public class JitFrontPageVModel : EmptyViewModel
-    {
-    }
-}
