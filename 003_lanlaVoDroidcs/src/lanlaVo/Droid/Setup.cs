@@ -46,6 +46,7 @@ using lanlaVo.cs.services.utils.print;
 using lanlaVo.cs.view_holders.promotion;
 using lanlaVo.cs.view_holders.reservation;
 using lanlaVo.cs.view_holders.restaurant;
+using lanlaVo.cs.view_models.reservation;
 using lanlaVo.Droid.cs.app.opt;
 using lanlaVo.Droid.cs.app.opt.core.presenter;
 using lanlaVo.Droid.cs.app.opt.helpers;
@@ -111,6 +112,7 @@ namespace lanlaVo.Droid
             Mvx.RegisterType<IMessageDisplay, AndroidMessageDisplay>();
             Mvx.RegisterType<IFactoryCheckinTbStatus, CheckinTableStatusDialogFragment>();
             Mvx.RegisterType<IFactoryYesNoViewModel, YesNoActionDialogFragment>();
+            Mvx.RegisterType<IFactoryCheckoutYesNoViewModel, CheckoutYesNoActionDialogFragment>();
             Mvx.RegisterType<IFactoryYesNoListMsgItemViewModel, YesNoListMsgActionDialogFragment>();
             Mvx.RegisterType<IFactoryRsvnList, ReservationsListOfTableDialogFragment>();
             Mvx.RegisterType<IFactoryRsvnAssignTables, ReservationAssignTablesDialogFragment>();

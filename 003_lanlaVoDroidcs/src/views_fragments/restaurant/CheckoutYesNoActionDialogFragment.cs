@@ -17,6 +17,7 @@ using MvvmCross.Platform.Droid.Platform;
 
 using lanlaVo.cs.app.opt.utils;
 using lanlaVo.cs.app.opt.view_models.messaging;
+using lanlaVo.cs.view_models.reservation;
 using lanlaVo.cs.view_models.restaurant;
 
 using lanlaVo.Droid.cs.app.opt.helpers.messaging;
@@ -26,7 +27,7 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
     /// <summary>
     /// Yes/no dialog for checkout with an extra field for the total amount spent.
     /// </summary>
-    public class CheckoutYesNoActionDialogFragment : YesNoActionDialogFragment
+    public class CheckoutYesNoActionDialogFragment : YesNoActionDialogFragment, IFactoryCheckoutYesNoViewModel
     {
         private TextInputEditText input_total_spent;
 
@@ -34,6 +35,8 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
         {
             get { return Resource.Layout.frg_dialog_checkout_yesno; }
         }
+
+        public CheckoutYesNoActionDialogFragment() { }
 
         /// <summary>
         /// The view model and callback are kept only on this instance and are not saved in
