@@ -133,7 +133,9 @@ namespace Android.App
 
 		public Dialog Dialog { get; private set; }
 
-		public virtual Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState) => new Dialog(Activity);
+		/// <summary>A fragment bound to a Java picker gets the picker's dialog.</summary>
+		public virtual Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState) =>
+			Android.Runtime.JavaObject.Get(Handle) is JavaSide.PickerDialog picker ? picker.OnCreateDialog(Activity) : new Dialog(Activity);
 		internal Activity Activity { get; private set; }
 
 		public void Show(FragmentManager manager, string tag)

@@ -97,6 +97,15 @@ namespace AndroidHost
 			TopActivity?.OnBackPressed();
 		}
 
+		/// <summary>Picks a day in the open date picker and confirms it.</summary>
+		public static void PickDate(DateTime date) => OpenPicker<JavaSide.DatePickerDialog>().Pick(date.Year, date.Month - 1, date.Day);
+
+		/// <summary>Picks a time of day in the open time picker and confirms it.</summary>
+		public static void PickTime(int hour, int minute) => OpenPicker<JavaSide.TimePickerDialog>().Pick(hour, minute);
+
+		static T OpenPicker<T>() where T : JavaSide.PickerDialog =>
+			(OpenDialog as JavaSide.PickerDialog.Screen)?.Picker as T ?? throw new InvalidOperationException($"No {typeof(T).Name} is open");
+
 		/// <summary>The phone's call state changes: the PHONE_STATE broadcast goes to the app's receivers, then the state to its listeners.</summary>
 		public static void PhoneState(CallState state, string number) => Looper.MainLooper.Post(() =>
 		{

@@ -6,15 +6,15 @@ using Android.Runtime;
 namespace Java.Lang
 {
 	/// <summary>Base of every Java peer; here a plain managed object with an optional handle.</summary>
-	public class Object : IJavaObject, IDisposable
+	public partial class Object : IJavaObject, IDisposable
 	{
 		System.Array items;
 
 		public Object() { }
-		public Object(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
+		public Object(IntPtr handle, JniHandleOwnership transfer) { SetHandle(handle, transfer); }
 
 		public IntPtr Handle { get; private set; }
-		protected void SetHandle(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
+		protected void SetHandle(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; JNIEnv.Bind(handle, this); }
 		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 		protected virtual System.Type ThresholdType => GetType();
 		public Class Class => new Class(GetType());

@@ -7,8 +7,10 @@ namespace Android.Runtime
 	public sealed class RegisterAttribute : Attribute
 	{
 		public RegisterAttribute(string name) { Name = name; }
-		public RegisterAttribute(string name, string signature, string connector) { Name = name; }
+		public RegisterAttribute(string name, string signature, string connector) { Name = name; Signature = signature; Connector = connector; }
 		public string Name { get; }
+		public string Signature { get; }
+		public string Connector { get; }
 		public bool DoNotGenerateAcw { get; set; }
 	}
 
@@ -20,13 +22,5 @@ namespace Android.Runtime
 	public interface IJavaObject : IDisposable
 	{
 		IntPtr Handle { get; }
-	}
-
-	/// <summary>Only the calls the app makes itself (it hides the search cursor); they change nothing here.</summary>
-	public static partial class JNIEnv
-	{
-		public static IntPtr FindClass(Type type) => IntPtr.Zero;
-		public static IntPtr GetFieldID(IntPtr jclass, string name, string sig) => IntPtr.Zero;
-		public static void SetField(IntPtr jobject, IntPtr jfieldID, int val) { }
 	}
 }
