@@ -1,0 +1,203 @@
+// The phone the host plays: boots the app through the Android stand-in, runs typed commands and writes the screen as text (tests drive it too).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Telephony;
+using Android.Views;
+using Android.Widget;
+using Com.Github.Sundeepk.Compactcalendarview;
+using Com.Mikepenz.Materialdrawer;
+using Com.Mikepenz.Materialdrawer.Model;
+using MikePhil.Charting.Charts;
+using MikePhil.Charting.Data;
+
+namespace AndroidHost
+{
+	public class Phone
+	{
+		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N)
+type ID TEXT      type text into a field
+submit ID         press the keyboard's action key in a field
+pick ID N         pick item N of a spinner or list
+answer BUTTON     answer the open dialog: a button by id (button1, button2) or text
+answer TEXT       type the text into the open prompt and press its first button
+back              the back key
+menu NAME|N       open a drawer menu item by name or position
+call NUMBER       an incoming call from NUMBER, answered; the app comes back on top
+hangup            the call ends
+notify K=V ...    a notification with these extras is tapped
+(empty line)      run the app's queue and show the screen again
+help, quit
+";
+
+		/// <summary>How long the main thread must stay idle (no work, no replies arriving) before the screen is written.</summary>
+		public int SettleMillis { get; set; } = 1000;
+
+		Type launcher;
+		Dictionary<int, string> ids;
+		int toastsShown, logShown;
+
+		/// <summary>Creates the app's data folder, starts the activity marked MainLauncher and runs the main thread; returns the screen.</summary>
+		public string Boot()
+		{
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
+			var app = Assembly.Load("lanlaVo.Droid");
+			launcher = app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			var resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Id") != null);
+			ids = new Dictionary<int, string>();
+			foreach (var f in resource.GetNestedType("Id").GetFields().Concat(typeof(Android.Resource.Id).GetFields()))
+				ids.TryAdd((int)f.GetValue(null), f.DeclaringType == typeof(Android.Resource.Id) ? f.Name.ToLowerInvariant() : f.Name);
+			ids.Remove(Android.Resource.Id.Content);
+			toastsShown = logShown = 0;
+			return Step(() => Device.Start(launcher));
+		}
+
+		/// <summary>Delivers one command line as the phone would, runs the main thread until idle and returns the screen.</summary>
+		public string Run(string command)
+		{
+			var words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			string verb = words.FirstOrDefault() ?? "", rest = words.Length > 1 ? words[1].Trim() : "";
+			var args = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			return Step(() =>
+			{
+				switch (verb)
+				{
+					case "": break;
+					case "tap" when args.Length == 2: case "pick": Device.Select(args[0], int.Parse(args[1])); break;
+					case "tap": Device.Tap(rest); break;
+					case "type": Device.Type(args[0], args.Length > 1 ? args[1] : ""); break;
+					case "submit": Device.Submit(rest); break;
+					case "answer": Answer(rest); break;
+					case "back": Device.Back(); break;
+					case "menu": Menu(rest); break;
+					case "call": Call(rest); break;
+					case "hangup": Device.PhoneState(CallState.Idle, ""); break;
+					case "notify":
+						var intent = new Intent(Application.Context, launcher);
+						foreach (var pair in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)))
+							intent.PutExtra(pair[0], pair.ElementAtOrDefault(1) ?? "");
+						Application.Context.StartActivity(intent);
+						break;
+					default: throw new ArgumentException($"Unknown command '{verb}' (help lists them)");
+				}
+			});
+		}
+
+		/// <summary>Taps the open dialog's button with that id or text, else types the text into its field and presses its first button.</summary>
+		void Answer(string answer)
+		{
+			var root = Device.OpenDialog?.Window.DecorView ?? throw new ArgumentException("No dialog is open");
+			var button = Shown(root).OfType<Button>().FirstOrDefault(b => IdName(b.Id) == answer || b.Text.Equals(answer, StringComparison.OrdinalIgnoreCase));
+			if (button != null) { button.PerformClick(); return; }
+			((EditText)Shown(root).FirstOrDefault(v => v is EditText) ?? throw new ArgumentException("The dialog has no such button and no text field")).Text = answer;
+			Shown(root).OfType<Button>().First().PerformClick();
+		}
+
+		static void Menu(string name)
+		{
+			var drawer = Drawer.Of(Device.TopActivity) ?? throw new ArgumentException("This screen has no drawer");
+			var items = drawer.DrawerItems.OfType<PrimaryDrawerItem>().ToList();
+			var item = int.TryParse(name, out int n) ? items.ElementAtOrDefault(n) : items.FirstOrDefault(i => string.Equals(i.Name, name, StringComparison.OrdinalIgnoreCase));
+			drawer.SetSelection((item ?? throw new ArgumentException($"No drawer item '{name}'")).Identifier);
+		}
+
+		/// <summary>The phone rings, its call screen covers the app, the call is answered and the user goes back to the app.</summary>
+		static void Call(string number)
+		{
+			Device.PhoneState(CallState.Ringing, number);
+			Application.Context.StartActivity(new Intent(Application.Context, typeof(CallScreen)));
+			Device.PhoneState(CallState.Offhook, number);
+			Device.RunUntilIdle();
+			(Device.TopActivity as CallScreen)?.Finish();
+		}
+
+		/// <summary>The phone's own call screen, another app's activity.</summary>
+		class CallScreen : Activity { }
+
+		/// <summary>Runs the action and the main thread until idle; a crash is written and the queue goes on.</summary>
+		string Step(Action action)
+		{
+			var text = new StringBuilder();
+			try { action(); } catch (Exception e) { text.AppendLine("! " + Describe(e)); }
+			while (true)
+				try { Device.RunUntilIdle(SettleMillis); break; }
+				catch (Exception e) { text.AppendLine("! crash: " + Describe(e)); }
+			return text.Append(Screen()).ToString();
+		}
+
+		static string Describe(Exception e)
+		{
+			while (e.InnerException != null && (e is TargetInvocationException || e is AggregateException)) e = e.InnerException;
+			return $"{e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()}";
+		}
+
+		/// <summary>The top activity and its views, its menu and drawer, the open dialog, and the toasts and log lines new since the last step.</summary>
+		public string Screen()
+		{
+			var text = new StringBuilder();
+			var top = Device.TopActivity;
+			text.AppendLine($"== {top?.GetType().Name ?? "(no screen)"}{Quote(top?.Title)}");
+			if (top != null) Write(text, top.Window.DecorView, 1);
+			var menu = Device.Menu;
+			if (menu?.Size() > 0)
+				text.AppendLine("menu: " + string.Join(", ", Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i)).Select(i => IdName(i.ItemId) + Quote(i.Title))));
+			var drawer = Drawer.Of(top);
+			if (drawer != null) text.AppendLine("drawer: " + string.Join(", ", drawer.DrawerItems.OfType<PrimaryDrawerItem>().Select(i => i.Name)));
+			if (Device.OpenDialog != null) { text.AppendLine("-- dialog"); Write(text, Device.OpenDialog.Window.DecorView, 1); }
+			foreach (var toast in Device.Toasts.Skip(toastsShown)) text.AppendLine("toast: " + toast);
+			foreach (var line in Device.Log.Skip(logShown)) text.AppendLine("log: " + line);
+			toastsShown = Device.Toasts.Count;
+			logShown = Device.Log.Count;
+			return text.ToString();
+		}
+
+		/// <summary>One line per visible view that has an id or shows something; plain containers only pass their depth on.</summary>
+		void Write(StringBuilder text, View view, int depth)
+		{
+			if (view.Visibility != ViewStates.Visible) return;
+			var state = State(view);
+			var parent = view.Parent as ViewGroup;
+			string row = parent is AdapterView || parent is Android.Support.Design.Widget.TabLayout ? $"#{IndexOf(parent, view)} " : "";
+			if (ids.ContainsKey(view.Id) || state != null || row != "")
+			{
+				text.Append(' ', depth * 2).Append(row).Append(IdName(view.Id)).Append(' ').Append(view.GetType().Name).Append(state)
+					.AppendLine(view.Enabled ? "" : " disabled");
+				depth++;
+			}
+			if (view is ViewGroup group)
+				for (int i = 0; i < group.ChildCount; i++) Write(text, group.GetChildAt(i), depth);
+		}
+
+		static int IndexOf(ViewGroup parent, View child) => Enumerable.Range(0, parent.ChildCount).First(i => parent.GetChildAt(i) == child);
+
+		static string State(View view)
+		{
+			switch (view)
+			{
+				case CompoundButton c: return (c.Checked ? " [x]" : " [ ]") + Quote(c.Text);
+				case TextView t: return t.Text != "" ? Quote(t.Text) + Quote(t.Error, " error=") : t.Hint != null ? $" ({t.Hint})" : null;
+				case AbsSpinner s: return $" selected={s.SelectedItemPosition}";
+				case AdapterView a: return $" {a.Adapter?.Count ?? 0} rows";
+				case Android.Support.V7.Widget.Toolbar bar: return Quote(bar.Title);
+				case CompactCalendarView calendar: return $" {calendar.CurrentDate:yyyy-MM-dd}";
+				case PieChart pie: return " " + string.Join(" ", pie.Data?.DataSets.SelectMany(d => d.Values).Select(e => $"{e.Label}={e.Value}") ?? new string[0]);
+				case BarChart bar: return " " + string.Join(" ", bar.Data?.DataSets.OfType<BarDataSet>().SelectMany(d => d.Values).Select(e => $"{e.X}:{e.Y}") ?? new string[0]);
+				default: return null;
+			}
+		}
+
+		static IEnumerable<View> Shown(View view) =>
+			view.Visibility != ViewStates.Visible ? Enumerable.Empty<View>() :
+			new[] { view }.Concat(view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Shown(g.GetChildAt(i))) : Enumerable.Empty<View>());
+
+		string IdName(int id) => ids.TryGetValue(id, out var name) ? name : "-";
+
+		static string Quote(string text, string prefix = " ") => string.IsNullOrEmpty(text) ? "" : $"{prefix}\"{text.Replace("\n", " / ")}\"";
+	}
+}
