@@ -1,6 +1,7 @@
 // The phone the host plays: boots the app through the Android stand-in, runs typed commands and writes the screen as text (tests drive it too).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,6 +28,8 @@ submit ID         press the keyboard's action key in a field
 pick ID N         pick item N of a spinner or list
 answer BUTTON     answer the open dialog: a button by id (button1, button2) or text
 answer TEXT       type the text into the open prompt and press its first button
+date [ID] DATE    pick a day (yyyy-MM-dd) in the open date picker, or tap it in calendar view ID
+time HH:MM        pick a time in the open time picker
 back              the back key
 menu NAME|N       open a drawer menu item by name or position
 call NUMBER       an incoming call from NUMBER, answered; the app comes back on top
@@ -74,6 +77,9 @@ help, quit
 					case "type": Device.Type(args[0], args.Length > 1 ? args[1] : ""); break;
 					case "submit": Device.Submit(rest); break;
 					case "answer": Answer(rest); break;
+					case "date" when args.Length == 2: ((CompactCalendarView)Device.Find(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
+					case "date": Device.PickDate(DateTime.Parse(rest, CultureInfo.InvariantCulture)); break;
+					case "time": var time = TimeSpan.Parse(rest, CultureInfo.InvariantCulture); Device.PickTime(time.Hours, time.Minutes); break;
 					case "back": Device.Back(); break;
 					case "menu": Menu(rest); break;
 					case "call": Call(rest); break;
