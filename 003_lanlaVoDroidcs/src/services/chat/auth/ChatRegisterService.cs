@@ -6,15 +6,12 @@ namespace lanlaVo.Droid.cs.services.chat.auth
 
     using lanlaVo.cs.services.chat.auth;
     using lanlaVo.cs.services.chat.user;
-    using lanlaVo.cs.services.events.network;
-    using lanlaVo.cs.services.setup;
 
     using MvvmCross.Platform;
 
     using lanlaVo.cs.services.chat;
     using lanlaVo.Droid.cs.services.chat.listener;
 
-    using InterfacesCore.Chat;
 
     /// <summary>
     /// Android override of ChatRegisterService.
