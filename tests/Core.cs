@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -68,6 +69,27 @@ namespace lanlaVo.Tests
 			for (int i = 0; i < 200 && !happened(); i++)
 				Thread.Sleep(50);
 			Assert.True(happened(), "did not happen in time");
+		}
+	}
+
+	/// <summary>
+	/// A test of the core. It shares the process with the app the job tests boot (whose Setup runs
+	/// once), so the container is put back as it was when the test ends.
+	/// </summary>
+	public abstract class CoreTest : IDisposable
+	{
+		static readonly FieldInfo resolvers = typeof(Mvx).GetField("_resolvers", BindingFlags.NonPublic | BindingFlags.Static);
+		readonly Dictionary<Type, Func<object>> saved = new Dictionary<Type, Func<object>>((Dictionary<Type, Func<object>>)resolvers.GetValue(null));
+		readonly Action<Action> dispatch = MvxMainThread.Dispatch;
+		protected readonly Core core = Core.Start();
+
+		public void Dispose()
+		{
+			var now = (Dictionary<Type, Func<object>>)resolvers.GetValue(null);
+			now.Clear();
+			foreach (var pair in saved)
+				now[pair.Key] = pair.Value;
+			MvxMainThread.Dispatch = dispatch;
 		}
 	}
 

@@ -9,10 +9,8 @@ namespace lanlaVo.Tests
 {
 	// What a reservation offers (J13-J15, J19, J20): from its status (tens the booking, units the
 	// arrival) and how far its time is from now.
-	public class ReservationTests
+	public class ReservationTests : CoreTest
 	{
-		readonly Core core = Core.Start();
-
 		static string Offers(int status, double hoursFromNow)
 		{
 			long at = DateTimeOffset.UtcNow.AddHours(hoursFromNow).GetUnixSeconds();

@@ -14,10 +14,8 @@ using Xunit;
 namespace lanlaVo.Tests
 {
 	// How every reply of the server is read (ResponseHandler) and sent again when the user confirms.
-	public class ResponseTests
+	public class ResponseTests : CoreTest
 	{
-		readonly Core core = Core.Start();
-
 		static (string, JObject) Handle(string body, HttpStatusCode status = HttpStatusCode.OK) => Reply(body, status).Wait();
 
 		static TaskCompletionSource<(string, JObject)> Reply(string body, HttpStatusCode status = HttpStatusCode.OK)

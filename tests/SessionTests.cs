@@ -16,10 +16,8 @@ using Xunit;
 namespace lanlaVo.Tests
 {
 	// Sign-in (J1), the session cookie kept and sent, the chosen restaurant sent, logout (J7).
-	public class SessionTests
+	public class SessionTests : CoreTest
 	{
-		readonly Core core = Core.Start();
-
 		// The corporate code is kept even when sign-in fails, the username only when it succeeds; a
 		// restaurant picked from the server's list is sent (rid) with the session on the next request.
 		[Fact]

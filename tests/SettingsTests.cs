@@ -17,10 +17,8 @@ namespace lanlaVo.Tests
 {
 	// What is stored in the app's database and read back on the next start: the server's
 	// configuration, the timezone the times are shown in, the language and restaurant (J25).
-	public class SettingsTests
+	public class SettingsTests : CoreTest
 	{
-		readonly Core core = Core.Start();
-
 		[Fact]
 		public void ConfigurationSurvivesARestart_AndTimesFollowItsTimezone()
 		{

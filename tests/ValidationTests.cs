@@ -13,10 +13,8 @@ using Xunit;
 namespace lanlaVo.Tests
 {
 	// The checks the screens make before and after they send (J2, J4, J5, J12, J23).
-	public class ValidationTests
+	public class ValidationTests : CoreTest
 	{
-		readonly Core core = Core.Start();
-
 		public static T Open<T>(IDictionary<string, string> bundle = null) where T : IMvxViewModel =>
 			(T)Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(typeof(T), new MvxBundle(bundle), null), null);
 

@@ -1,0 +1,77 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using lanlaVo.cs.db;
+using lanlaVo.cs.db.connection;
+using lanlaVo.cs.db.tables;
+using lanlaVo.cs.network.cookie;
+using lanlaVo.server;
+using MvvmCross.Platform;
+using Xunit;
+using Xunit.Sdk;
+
+namespace lanlaVo.Tests
+{
+	/// <summary>
+	/// A job run as the program runs it: the app booted through the host (its Setup runs once a process, as on a phone) on cleared data, its
+	/// network at the replacement server (Env), the screen used as a user would.
+	/// </summary>
+	public abstract class AppTest
+	{
+		protected readonly AndroidHost.Phone Phone = new AndroidHost.Phone { SettleMillis = 250 };
+		protected string Screen;
+
+		protected AppTest()
+		{
+			_ = Env.State;
+			if (Mvx.CanResolve<AbstractDbConn>())
+				DbHelper.GetConn().DeleteAll<DbFConfig>();
+			else
+				File.Delete(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "welvevio.db"));
+			CookieStore.ClearCookies();
+			Screen = Phone.Boot();
+		}
+
+		/// <summary>Runs the commands in turn; the screen after the last.</summary>
+		protected string Run(params string[] commands)
+		{
+			foreach (var command in commands)
+				Screen = Phone.Run(command);
+			return Screen;
+		}
+
+		protected void SignIn(string user = "host", string password = "host1234", string corporate = "demo") =>
+			Run("type input_corporate_code " + corporate, "type input_username " + user, "type input_password " + password, "tap action_login");
+
+		/// <summary>A booking at Harbour Grill, made on the server (hours from now; status 80 a request).</summary>
+		protected static Rsvn Book(string lastname, int status = 20, double hours = 0.25)
+		{
+			var s = Env.State;
+			lock (s)
+			{
+				var x = new Rsvn
+				{
+					Id = s.Rsvns.Count + 1, Rid = 11, Salutation = 1, Lastname = lastname, AreaCode = "852", Tel = "6" + s.Code(7, "0123456789"), Guests = 2,
+					Status = status, Type = status == 80 ? 3 : 1, Time = s.Now + (long)(hours * 3600), Created = s.Now, Updated = s.Now, Code = s.Code(6, "ABCDEFGHJK"),
+				};
+				s.Rsvns.Add(x);
+				return x;
+			}
+		}
+
+		/// <summary>The row of the shown list that holds the text.</summary>
+		protected int Row(string text)
+		{
+			int row = -1;
+			foreach (var line in Screen.Split('\n'))
+			{
+				var m = Regex.Match(line, @"^\s*#(\d+) ");
+				if (m.Success)
+					row = int.Parse(m.Groups[1].Value);
+				else if (row >= 0 && line.Contains(text))
+					return row;
+			}
+			throw new XunitException(text + " is not listed:\n" + Screen);
+		}
+	}
+}
