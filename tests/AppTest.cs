@@ -43,8 +43,11 @@ namespace lanlaVo.Tests
 		protected void SignIn(string user = "host", string password = "host1234", string corporate = "demo") =>
 			Run("type input_corporate_code " + corporate, "type input_username " + user, "type input_password " + password, "tap action_login");
 
-		/// <summary>A booking at Harbour Grill, made on the server (hours from now; status 80 a request).</summary>
-		protected static Rsvn Book(string lastname, int status = 20, double hours = 0.25)
+		/// <summary>Unix seconds of that hour tomorrow, the restaurant's time.</summary>
+		protected static long Tomorrow(int hour) => Env.State.Unix(Env.State.Local(Env.State.Now).Date.AddDays(1).AddHours(hour));
+
+		/// <summary>A booking at Harbour Grill, made on the server (in a quarter of an hour unless given; status 80 a request).</summary>
+		protected static Rsvn Book(string lastname, int status = 20, long at = 0)
 		{
 			var s = Env.State;
 			lock (s)
@@ -52,11 +55,18 @@ namespace lanlaVo.Tests
 				var x = new Rsvn
 				{
 					Id = s.Rsvns.Count + 1, Rid = 11, Salutation = 1, Lastname = lastname, AreaCode = "852", Tel = "6" + s.Code(7, "0123456789"), Guests = 2,
-					Status = status, Type = status == 80 ? 3 : 1, Time = s.Now + (long)(hours * 3600), Created = s.Now, Updated = s.Now, Code = s.Code(6, "ABCDEFGHJK"),
+					Status = status, Type = status == 80 ? 3 : 1, Time = at > 0 ? at : s.Now + 900, Created = s.Now, Updated = s.Now, Code = s.Code(6, "ABCDEFGHJK"),
 				};
 				s.Rsvns.Add(x);
 				return x;
 			}
+		}
+
+		/// <summary>Fails, showing the screen, when the text is not on it.</summary>
+		protected void See(string text)
+		{
+			if (!Screen.Contains(text))
+				throw new XunitException("\"" + text + "\" is not on the screen:\n" + Screen);
 		}
 
 		/// <summary>The row of the shown list that holds the text.</summary>

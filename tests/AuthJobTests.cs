@@ -12,10 +12,10 @@ namespace lanlaVo.Tests
 		[Fact]
 		public void J1_SignIn()
 		{
-			Assert.Contains("== LoginActivity", Screen);
+			See("== LoginActivity");
 			int sessions = Env.State.Sessions.Count;
 			SignIn();
-			Assert.Contains("== DashboardActivity", Screen);
+			See("== DashboardActivity");
 			Assert.Equal(sessions + 1, Env.State.Sessions.Count);
 		}
 
@@ -25,14 +25,14 @@ namespace lanlaVo.Tests
 			Run("tap action_change_domain", "answer https://east.welvevio.example/");
 			Assert.Equal("https://east.welvevio.example/", DbHelper.GetConfigValue(IConfigManager.CUSTOM_URL));
 			SignIn();
-			Assert.Contains("== DashboardActivity", Screen);
+			See("== DashboardActivity");
 		}
 
 		[Fact]
 		public void J3_ForgotPassword()
 		{
 			Run("tap action_forget_password", "type input_email host", "tap action_submit");
-			Assert.Contains("A message to reset your password has been sent to host.", Screen);
+			See("A message to reset your password has been sent to host.");
 		}
 
 		[Fact]
@@ -42,8 +42,8 @@ namespace lanlaVo.Tests
 				"type input_email ada.j4@example.com", "type input_email_confirm ada.j4@example.com", "tap first_next_btn",
 				"type input_restaurant_name Ada's", "tap second_next_btn", "type input_username ada.j4@example.com",
 				"type input_password secret1", "type input_password_confirm secret1", "tap input_agree", "tap action_submit");
-			Assert.Contains("== VerifySmsActivity", Screen);
-			Assert.Contains("Enter the verification code sent to ada.j4@example.com", Screen);
+			See("== VerifySmsActivity");
+			See("Enter the verification code sent to ada.j4@example.com");
 			Assert.Contains(Env.State.Restaurants, r => r.Name == "Ada's");
 		}
 
@@ -55,9 +55,9 @@ namespace lanlaVo.Tests
 			lock (Env.State)
 				Env.State.Users.Add(user);
 			SignIn("bo.j5", "secret1", "free");
-			Assert.Contains("== VerifySmsActivity", Screen);
+			See("== VerifySmsActivity");
 			Run("type input_code1 4", "type input_code2 3", "type input_code3 2", "type input_code4 1", "tap action_submit");
-			Assert.Contains("action_login Button", Screen);
+			See("action_login Button");
 			Assert.True(user.Active);
 		}
 
@@ -68,7 +68,7 @@ namespace lanlaVo.Tests
 			Run("type input_phone 93456789", "tap action_submit");
 			var code = Env.State.Sessions.Last().Code;
 			Run("type input_code1 " + code[0], "type input_code2 " + code[1], "type input_code3 " + code[2], "type input_code4 " + code[3], "tap action_submit");
-			Assert.Contains("== DashboardActivity", Screen);
+			See("== DashboardActivity");
 			Assert.False(Env.State.Sessions.Last().Pending);
 		}
 
