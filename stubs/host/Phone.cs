@@ -22,8 +22,9 @@ namespace AndroidHost
 {
 	public class Phone
 	{
-		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N)
+		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N, radio button N)
 type ID TEXT      type text into a field
+                  (ID may be a path, e.g. child_count_wrapper/action_plus, where an id is shown twice)
 submit ID         press the keyboard's action key in a field
 pick ID N         pick item N of a spinner or list
 answer BUTTON     answer the open dialog: a button by id (button1, button2) or text
@@ -46,7 +47,8 @@ help, quit
 		Dictionary<int, string> ids;
 		int toastsShown, logShown;
 
-		/// <summary>Creates the app's data folder, starts the activity marked MainLauncher and runs the main thread; returns the screen.</summary>
+		/// <summary>Creates the app's data folder and starts the activity marked MainLauncher; returns the screen when the main thread first
+		/// idles (the splash while it loads), then when it settles.</summary>
 		public string Boot()
 		{
 			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
@@ -58,7 +60,7 @@ help, quit
 				ids.TryAdd((int)f.GetValue(null), f.DeclaringType == typeof(Android.Resource.Id) ? f.Name.ToLowerInvariant() : f.Name);
 			ids.Remove(Android.Resource.Id.Content);
 			toastsShown = logShown = 0;
-			return Step(() => Device.Start(launcher));
+			return Step(() => Device.Start(launcher), 0) + Step(() => { });
 		}
 
 		/// <summary>Delivers one command line as the phone would, runs the main thread until idle and returns the screen.</summary>
@@ -72,9 +74,12 @@ help, quit
 				switch (verb)
 				{
 					case "": break;
+					case "pick" when args[0].Contains('/'): ((AdapterView)At(args[0])).SetSelection(int.Parse(args[1])); break;
 					case "tap" when args.Length == 2: case "pick": Device.Select(args[0], int.Parse(args[1])); break;
+					case "tap" when rest.Contains('/'): var view = At(rest); if (view.Enabled) view.PerformClick(); break;
 					case "tap": Device.Tap(rest); break;
-					case "type": Device.Type(args[0], args.Length > 1 ? args[1] : ""); break;
+					case "type" when args[0].Contains('/'): ((TextView)At(args[0])).Text = args.ElementAtOrDefault(1) ?? ""; break;
+					case "type": Device.Type(args[0], args.ElementAtOrDefault(1) ?? ""); break;
 					case "submit": Device.Submit(rest); break;
 					case "answer": Answer(rest); break;
 					case "date" when args.Length == 2: ((CompactCalendarView)Device.Find(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
@@ -93,6 +98,14 @@ help, quit
 					default: throw new ArgumentException($"Unknown command '{verb}' (help lists them)");
 				}
 			});
+		}
+
+		/// <summary>A view by a path of id names (wrapper/button), for an id the screen shows more than once.</summary>
+		View At(string path)
+		{
+			var names = path.Split('/');
+			return names.Skip(1).Aggregate(Device.Find(names[0]), (scope, name) => scope == null ? null : Shown(scope).Skip(1).FirstOrDefault(v => IdName(v.Id) == name))
+				?? throw new ArgumentException($"No view '{path}' is shown");
 		}
 
 		/// <summary>Taps the open dialog's button with that id or text, else types the text into its field and presses its first button.</summary>
@@ -127,12 +140,12 @@ help, quit
 		class CallScreen : Activity { }
 
 		/// <summary>Runs the action and the main thread until idle; a crash is written and the queue goes on.</summary>
-		string Step(Action action)
+		string Step(Action action, int settleMillis = -1)
 		{
 			var text = new StringBuilder();
 			try { action(); } catch (Exception e) { text.AppendLine("! " + Describe(e)); }
 			while (true)
-				try { Device.RunUntilIdle(SettleMillis); break; }
+				try { Device.RunUntilIdle(settleMillis < 0 ? SettleMillis : settleMillis); break; }
 				catch (Exception e) { text.AppendLine("! crash: " + Describe(e)); }
 			return text.Append(Screen()).ToString();
 		}
@@ -140,7 +153,7 @@ help, quit
 		static string Describe(Exception e)
 		{
 			while (e.InnerException != null && (e is TargetInvocationException || e is AggregateException)) e = e.InnerException;
-			return $"{e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()}";
+			return $"{e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => !l.StartsWith("at System."))}";
 		}
 
 		/// <summary>The top activity and its views, its menu and drawer, the open dialog, and the toasts and log lines new since the last step.</summary>
@@ -163,21 +176,30 @@ help, quit
 			return text.ToString();
 		}
 
-		/// <summary>One line per visible view that has an id or shows something; plain containers only pass their depth on.</summary>
-		void Write(StringBuilder text, View view, int depth)
+		/// <summary>One line per visible view that has an id or shows something; plain containers only pass their depth on,
+		/// a plain list row its number (#N) to its first line.</summary>
+		void Write(StringBuilder text, View view, int depth, string row = "")
 		{
 			if (view.Visibility != ViewStates.Visible) return;
-			var state = State(view);
 			var parent = view.Parent as ViewGroup;
-			string row = parent is AdapterView || parent is Android.Support.Design.Widget.TabLayout ? $"#{IndexOf(parent, view)} " : "";
-			if (ids.ContainsKey(view.Id) || state != null || row != "")
+			bool isRow = parent is AdapterView || parent is RadioGroup || parent is Android.Support.Design.Widget.TabLayout;
+			if (isRow) row = $"#{IndexOf(parent, view)} ";
+			var state = State(view);
+			int start = text.Length;
+			if (ids.ContainsKey(view.Id) || state != null)
 			{
 				text.Append(' ', depth * 2).Append(row).Append(IdName(view.Id)).Append(' ').Append(view.GetType().Name).Append(state)
 					.AppendLine(view.Enabled ? "" : " disabled");
+				row = "";
 				depth++;
 			}
-			if (view is ViewGroup group)
-				for (int i = 0; i < group.ChildCount; i++) Write(text, group.GetChildAt(i), depth);
+			for (int i = 0; i < (view as ViewGroup)?.ChildCount; i++)
+			{
+				int before = text.Length;
+				Write(text, ((ViewGroup)view).GetChildAt(i), depth, row);
+				if (text.Length > before) row = "";
+			}
+			if (isRow && text.Length == start) text.Append(' ', depth * 2).Append(row).AppendLine(view.GetType().Name);
 		}
 
 		static int IndexOf(ViewGroup parent, View child) => Enumerable.Range(0, parent.ChildCount).First(i => parent.GetChildAt(i) == child);
