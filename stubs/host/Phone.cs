@@ -24,7 +24,7 @@ namespace AndroidHost
 	{
 		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N, radio button N)
 type ID TEXT      type text into a field
-                  (ID may be a path, e.g. child_count_wrapper/action_plus, where an id is shown twice)
+                  (where an id is shown twice, ID may be a path: child_count_wrapper/action_plus, period_items:1)
 submit ID         press the keyboard's action key in a field
 pick ID N         pick item N of a spinner or list
 answer BUTTON     answer the open dialog: a button by id (button1, button2) or text
@@ -69,20 +69,21 @@ help, quit
 			var words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string verb = words.FirstOrDefault() ?? "", rest = words.Length > 1 ? words[1].Trim() : "";
 			var args = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			bool path = args.FirstOrDefault()?.IndexOfAny(new[] { '/', ':' }) >= 0;
 			return Step(() =>
 			{
 				switch (verb)
 				{
 					case "": break;
-					case "pick" when args[0].Contains('/'): ((AdapterView)At(args[0])).SetSelection(int.Parse(args[1])); break;
+					case "tap" when path && args.Length == 2: case "pick" when path: Select(At(args[0]), int.Parse(args[1])); break;
 					case "tap" when args.Length == 2: case "pick": Device.Select(args[0], int.Parse(args[1])); break;
-					case "tap" when rest.Contains('/'): var view = At(rest); if (view.Enabled) view.PerformClick(); break;
+					case "tap" when path: var view = At(rest); if (view.Enabled) view.PerformClick(); break;
 					case "tap": Device.Tap(rest); break;
-					case "type" when args[0].Contains('/'): ((TextView)At(args[0])).Text = args.ElementAtOrDefault(1) ?? ""; break;
+					case "type" when path: ((TextView)At(args[0])).Text = args.ElementAtOrDefault(1) ?? ""; break;
 					case "type": Device.Type(args[0], args.ElementAtOrDefault(1) ?? ""); break;
 					case "submit": Device.Submit(rest); break;
 					case "answer": Answer(rest); break;
-					case "date" when args.Length == 2: ((CompactCalendarView)Device.Find(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
+					case "date" when args.Length == 2: ((CompactCalendarView)At(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
 					case "date": Device.PickDate(DateTime.Parse(rest, CultureInfo.InvariantCulture)); break;
 					case "time": var time = TimeSpan.Parse(rest, CultureInfo.InvariantCulture); Device.PickTime(time.Hours, time.Minutes); break;
 					case "back": Device.Back(); break;
@@ -100,12 +101,20 @@ help, quit
 			});
 		}
 
-		/// <summary>A view by a path of id names (wrapper/button), for an id the screen shows more than once.</summary>
-		View At(string path)
+		/// <summary>A view by a path of id names (wrapper/button), each name with :K for its K-th match (list:1), where an id is shown twice.</summary>
+		View At(string path) => path.Split('/').Aggregate((View)null, (scope, step) =>
 		{
-			var names = path.Split('/');
-			return names.Skip(1).Aggregate(Device.Find(names[0]), (scope, name) => scope == null ? null : Shown(scope).Skip(1).FirstOrDefault(v => IdName(v.Id) == name))
-				?? throw new ArgumentException($"No view '{path}' is shown");
+			var name = step.Split(':');
+			var views = scope != null ? Shown(scope).Skip(1) : new[] { Device.OpenDialog?.Window.DecorView, Device.TopActivity?.Window.DecorView }.Where(r => r != null).SelectMany(Shown);
+			return views.Where(v => IdName(v.Id) == name[0]).ElementAtOrDefault(name.Length > 1 ? int.Parse(name[1]) : 0) ?? throw new ArgumentException($"No view '{path}' is shown");
+		});
+
+		/// <summary>Picks item N of a list (a tap on its row), of a spinner, or taps child N of another group, for a view named by a path.</summary>
+		static void Select(View view, int n)
+		{
+			if (view is AbsSpinner spinner) spinner.SetSelection(n);
+			else if (view is AdapterView list) list.PerformItemClick(list.GetChildAt(n), n, list.Adapter.GetItemId(n));
+			else ((ViewGroup)view).GetChildAt(n).PerformClick();
 		}
 
 		/// <summary>Taps the open dialog's button with that id or text, else types the text into its field and presses its first button.</summary>
@@ -164,8 +173,14 @@ help, quit
 			text.AppendLine($"== {top?.GetType().Name ?? "(no screen)"}{Quote(top?.Title)}");
 			if (top != null) Write(text, top.Window.DecorView, 1);
 			var menu = Device.Menu;
-			if (menu?.Size() > 0)
-				text.AppendLine("menu: " + string.Join(", ", Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i)).Select(i => IdName(i.ItemId) + Quote(i.Title))));
+			var items = Enumerable.Range(0, menu?.Size() ?? 0).Select(i => menu.GetItem(i)).ToList();
+			if (items.Count > 0) text.AppendLine("menu: " + string.Join(", ", items.Select(i => IdName(i.ItemId) + Quote(i.Title))));
+			foreach (var item in items.Where(i => i.ActionView != null))
+			{
+				// A list or spinner in the toolbar goes by its item's id, so that pick can name it.
+				if (item.ActionView is AdapterView && item.ActionView.Id == -1) item.ActionView.Id = item.ItemId;
+				Write(text, item.ActionView, 1);
+			}
 			var drawer = Drawer.Of(top);
 			if (drawer != null) text.AppendLine("drawer: " + string.Join(", ", drawer.DrawerItems.OfType<PrimaryDrawerItem>().Select(i => i.Name)));
 			if (Device.OpenDialog != null) { text.AppendLine("-- dialog"); Write(text, Device.OpenDialog.Window.DecorView, 1); }
