@@ -60,7 +60,8 @@ help, quit
 				ids.TryAdd((int)f.GetValue(null), f.DeclaringType == typeof(Android.Resource.Id) ? f.Name.ToLowerInvariant() : f.Name);
 			ids.Remove(Android.Resource.Id.Content);
 			toastsShown = logShown = 0;
-			return Step(() => Device.Start(launcher), 0) + Step(() => { });
+			Device.Start(launcher);
+			return Screen() + Step(() => { });
 		}
 
 		/// <summary>Delivers one command line as the phone would, runs the main thread until idle and returns the screen.</summary>

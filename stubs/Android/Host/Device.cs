@@ -21,8 +21,9 @@ namespace AndroidHost
 		public static List<string> Log { get; } = new List<string>();
 
 		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher
-		/// on a clear screen (no activities, queued work, toasts or log from an earlier start).</summary>
-		public static void Start(Type launcher, int settleMillis = 0)
+		/// on a clear screen (no activities, queued work, toasts or log from an earlier start); the
+		/// launcher is created, what it queues waits for RunUntilIdle.</summary>
+		public static void Start(Type launcher)
 		{
 			ResourceTable.App = launcher.Assembly;
 			Looper.MainLooper.Attach(true);
@@ -30,7 +31,7 @@ namespace AndroidHost
 			Toasts.Clear();
 			Log.Clear();
 			ActivityStack.Start(null, new Intent(Application.Context, launcher), -1);
-			RunUntilIdle(settleMillis);
+			Looper.MainLooper.RunPending();
 		}
 
 		/// <summary>Runs the main thread's queue (delayed work included) until nothing is left and nothing arrives for settleMillis.</summary>

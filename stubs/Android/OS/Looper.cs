@@ -1,5 +1,6 @@
 // Stands in for Android.OS Looper and Handler (Mono.Android): the main thread is a queue of work that the host runs.
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 
@@ -33,6 +34,15 @@ namespace Android.OS
 			if (clear) lock (gate) queue.Clear();
 			thread = Thread.CurrentThread;
 			SynchronizationContext.SetSynchronizationContext(new MainContext(this));
+		}
+
+		/// <summary>Runs the work due now that was queued before the call, not what it queues in turn.</summary>
+		internal void RunPending()
+		{
+			if (thread == null) Attach();
+			List<(long due, long seq, Action work)> now;
+			lock (gate) { now = queue.Where(q => q.due <= clock).ToList(); queue.RemoveAll(q => q.due <= clock); }
+			foreach (var q in now) q.work();
 		}
 
 		/// <summary>Runs queued work, delayed work included, until none is left and none arrives for settleMillis.</summary>
