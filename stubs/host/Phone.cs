@@ -22,8 +22,9 @@ namespace AndroidHost
 {
 	public class Phone
 	{
-		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N)
+		public const string Help = @"tap ID [N]        tap a view or menu item (N: row N of a list, tab N, radio button N)
 type ID TEXT      type text into a field
+                  (where an id is shown twice, ID may be a path: child_count_wrapper/action_plus, period_items:1)
 submit ID         press the keyboard's action key in a field
 pick ID N         pick item N of a spinner or list
 answer BUTTON     answer the open dialog: a button by id (button1, button2) or text
@@ -46,7 +47,8 @@ help, quit
 		Dictionary<int, string> ids;
 		int toastsShown, logShown;
 
-		/// <summary>Creates the app's data folder, starts the activity marked MainLauncher and runs the main thread; returns the screen.</summary>
+		/// <summary>Creates the app's data folder and starts the activity marked MainLauncher; returns the screen when the main thread first
+		/// idles (the splash while it loads), then when it settles.</summary>
 		public string Boot()
 		{
 			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
@@ -58,7 +60,8 @@ help, quit
 				ids.TryAdd((int)f.GetValue(null), f.DeclaringType == typeof(Android.Resource.Id) ? f.Name.ToLowerInvariant() : f.Name);
 			ids.Remove(Android.Resource.Id.Content);
 			toastsShown = logShown = 0;
-			return Step(() => Device.Start(launcher));
+			Device.Start(launcher);
+			return Screen() + Step(() => { });
 		}
 
 		/// <summary>Delivers one command line as the phone would, runs the main thread until idle and returns the screen.</summary>
@@ -67,17 +70,21 @@ help, quit
 			var words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string verb = words.FirstOrDefault() ?? "", rest = words.Length > 1 ? words[1].Trim() : "";
 			var args = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			bool path = args.FirstOrDefault()?.IndexOfAny(new[] { '/', ':' }) >= 0;
 			return Step(() =>
 			{
 				switch (verb)
 				{
 					case "": break;
+					case "tap" when path && args.Length == 2: case "pick" when path: Select(At(args[0]), int.Parse(args[1])); break;
 					case "tap" when args.Length == 2: case "pick": Device.Select(args[0], int.Parse(args[1])); break;
+					case "tap" when path: var view = At(rest); if (view.Enabled) view.PerformClick(); break;
 					case "tap": Device.Tap(rest); break;
-					case "type": Device.Type(args[0], args.Length > 1 ? args[1] : ""); break;
+					case "type" when path: ((TextView)At(args[0])).Text = args.ElementAtOrDefault(1) ?? ""; break;
+					case "type": Device.Type(args[0], args.ElementAtOrDefault(1) ?? ""); break;
 					case "submit": Device.Submit(rest); break;
 					case "answer": Answer(rest); break;
-					case "date" when args.Length == 2: ((CompactCalendarView)Device.Find(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
+					case "date" when args.Length == 2: ((CompactCalendarView)At(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
 					case "date": Device.PickDate(DateTime.Parse(rest, CultureInfo.InvariantCulture)); break;
 					case "time": var time = TimeSpan.Parse(rest, CultureInfo.InvariantCulture); Device.PickTime(time.Hours, time.Minutes); break;
 					case "back": Device.Back(); break;
@@ -93,6 +100,22 @@ help, quit
 					default: throw new ArgumentException($"Unknown command '{verb}' (help lists them)");
 				}
 			});
+		}
+
+		/// <summary>A view by a path of id names (wrapper/button), each name with :K for its K-th match (list:1), where an id is shown twice.</summary>
+		View At(string path) => path.Split('/').Aggregate((View)null, (scope, step) =>
+		{
+			var name = step.Split(':');
+			var views = scope != null ? Shown(scope).Skip(1) : new[] { Device.OpenDialog?.Window.DecorView, Device.TopActivity?.Window.DecorView }.Where(r => r != null).SelectMany(Shown);
+			return views.Where(v => IdName(v.Id) == name[0]).ElementAtOrDefault(name.Length > 1 ? int.Parse(name[1]) : 0) ?? throw new ArgumentException($"No view '{path}' is shown");
+		});
+
+		/// <summary>Picks item N of a list (a tap on its row), of a spinner, or taps child N of another group, for a view named by a path.</summary>
+		static void Select(View view, int n)
+		{
+			if (view is AbsSpinner spinner) spinner.SetSelection(n);
+			else if (view is AdapterView list) list.PerformItemClick(list.GetChildAt(n), n, list.Adapter.GetItemId(n));
+			else ((ViewGroup)view).GetChildAt(n).PerformClick();
 		}
 
 		/// <summary>Taps the open dialog's button with that id or text, else types the text into its field and presses its first button.</summary>
@@ -127,12 +150,12 @@ help, quit
 		class CallScreen : Activity { }
 
 		/// <summary>Runs the action and the main thread until idle; a crash is written and the queue goes on.</summary>
-		string Step(Action action)
+		string Step(Action action, int settleMillis = -1)
 		{
 			var text = new StringBuilder();
 			try { action(); } catch (Exception e) { text.AppendLine("! " + Describe(e)); }
 			while (true)
-				try { Device.RunUntilIdle(SettleMillis); break; }
+				try { Device.RunUntilIdle(settleMillis < 0 ? SettleMillis : settleMillis); break; }
 				catch (Exception e) { text.AppendLine("! crash: " + Describe(e)); }
 			return text.Append(Screen()).ToString();
 		}
@@ -140,7 +163,7 @@ help, quit
 		static string Describe(Exception e)
 		{
 			while (e.InnerException != null && (e is TargetInvocationException || e is AggregateException)) e = e.InnerException;
-			return $"{e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()}";
+			return $"{e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => !l.StartsWith("at System."))}";
 		}
 
 		/// <summary>The top activity and its views, its menu and drawer, the open dialog, and the toasts and log lines new since the last step.</summary>
@@ -151,8 +174,14 @@ help, quit
 			text.AppendLine($"== {top?.GetType().Name ?? "(no screen)"}{Quote(top?.Title)}");
 			if (top != null) Write(text, top.Window.DecorView, 1);
 			var menu = Device.Menu;
-			if (menu?.Size() > 0)
-				text.AppendLine("menu: " + string.Join(", ", Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i)).Select(i => IdName(i.ItemId) + Quote(i.Title))));
+			var items = Enumerable.Range(0, menu?.Size() ?? 0).Select(i => menu.GetItem(i)).ToList();
+			if (items.Count > 0) text.AppendLine("menu: " + string.Join(", ", items.Select(i => IdName(i.ItemId) + Quote(i.Title))));
+			foreach (var item in items.Where(i => i.ActionView != null))
+			{
+				// A list or spinner in the toolbar goes by its item's id, so that pick can name it.
+				if (item.ActionView is AdapterView && item.ActionView.Id == -1) item.ActionView.Id = item.ItemId;
+				Write(text, item.ActionView, 1);
+			}
 			var drawer = Drawer.Of(top);
 			if (drawer != null) text.AppendLine("drawer: " + string.Join(", ", drawer.DrawerItems.OfType<PrimaryDrawerItem>().Select(i => i.Name)));
 			if (Device.OpenDialog != null) { text.AppendLine("-- dialog"); Write(text, Device.OpenDialog.Window.DecorView, 1); }
@@ -163,21 +192,30 @@ help, quit
 			return text.ToString();
 		}
 
-		/// <summary>One line per visible view that has an id or shows something; plain containers only pass their depth on.</summary>
-		void Write(StringBuilder text, View view, int depth)
+		/// <summary>One line per visible view that has an id or shows something; plain containers only pass their depth on,
+		/// a plain list row its number (#N) to its first line.</summary>
+		void Write(StringBuilder text, View view, int depth, string row = "")
 		{
 			if (view.Visibility != ViewStates.Visible) return;
-			var state = State(view);
 			var parent = view.Parent as ViewGroup;
-			string row = parent is AdapterView || parent is Android.Support.Design.Widget.TabLayout ? $"#{IndexOf(parent, view)} " : "";
-			if (ids.ContainsKey(view.Id) || state != null || row != "")
+			bool isRow = parent is AdapterView || parent is RadioGroup || parent is Android.Support.Design.Widget.TabLayout;
+			if (isRow) row = $"#{IndexOf(parent, view)} ";
+			var state = State(view);
+			int start = text.Length;
+			if (ids.ContainsKey(view.Id) || state != null)
 			{
 				text.Append(' ', depth * 2).Append(row).Append(IdName(view.Id)).Append(' ').Append(view.GetType().Name).Append(state)
 					.AppendLine(view.Enabled ? "" : " disabled");
+				row = "";
 				depth++;
 			}
-			if (view is ViewGroup group)
-				for (int i = 0; i < group.ChildCount; i++) Write(text, group.GetChildAt(i), depth);
+			for (int i = 0; i < (view as ViewGroup)?.ChildCount; i++)
+			{
+				int before = text.Length;
+				Write(text, ((ViewGroup)view).GetChildAt(i), depth, row);
+				if (text.Length > before) row = "";
+			}
+			if (isRow && text.Length == start) text.Append(' ', depth * 2).Append(row).AppendLine(view.GetType().Name);
 		}
 
 		static int IndexOf(ViewGroup parent, View child) => Enumerable.Range(0, parent.ChildCount).First(i => parent.GetChildAt(i) == child);
