@@ -4,8 +4,11 @@ using System.Text.RegularExpressions;
 using lanlaVo.cs.db;
 using lanlaVo.cs.db.connection;
 using lanlaVo.cs.db.tables;
+using lanlaVo.cs.app.utils.localization;
 using lanlaVo.cs.network.cookie;
+using lanlaVo.cs.services.utils;
 using lanlaVo.server;
+using MvvmCross.Localization;
 using MvvmCross.Platform;
 using Xunit;
 using Xunit.Sdk;
@@ -20,12 +23,18 @@ namespace lanlaVo.Tests
 	{
 		protected readonly AndroidHost.Phone Phone = new AndroidHost.Phone { SettleMillis = 250 };
 		protected string Screen;
+		readonly System.Collections.Generic.List<string> crashes = new System.Collections.Generic.List<string>();
 
 		protected AppTest()
 		{
 			_ = Env.State;
 			if (Mvx.CanResolve<AbstractDbConn>())
+			{
+				// Setup ran for an earlier test: clear the data, then store again what its last step stores.
 				DbHelper.GetConn().DeleteAll<DbFConfig>();
+				DbHelper.Replace(new DbFConfig(IConfigManager.DISPLAY_LANGUAGE, "en"));
+				((OPTResxTextProvider)Mvx.Resolve<IMvxTextProvider>()).setCurrentLanguage("en");
+			}
 			else
 				File.Delete(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "welvevio.db"));
 			CookieStore.ClearCookies();
@@ -36,7 +45,10 @@ namespace lanlaVo.Tests
 		protected string Run(params string[] commands)
 		{
 			foreach (var command in commands)
+			{
 				Screen = Phone.Run(command);
+				crashes.AddRange(Screen.Split('\n').Where(line => line.StartsWith("! ")).Select(line => command + ": " + line));
+			}
 			return Screen;
 		}
 
@@ -66,7 +78,7 @@ namespace lanlaVo.Tests
 		protected void See(string text)
 		{
 			if (!Screen.Contains(text))
-				throw new XunitException("\"" + text + "\" is not on the screen:\n" + Screen);
+				throw new XunitException("\"" + text + "\" is not on the screen:\n" + Screen + string.Join("\n", crashes));
 		}
 
 		/// <summary>The row of the shown list that holds the text.</summary>
