@@ -32,17 +32,12 @@ namespace lanlaVo.Tests
 			Assert.Equal("{\"a\":1}", Handle("{\"result\":\"success\",\"data\":{\"a\":1}}").Item2.ToString(Newtonsoft.Json.Formatting.None));
 			Assert.Equal("{\"list\":[1,2]}", Handle("{\"result\":\"success\",\"data\":[1,2]}").Item2.ToString(Newtonsoft.Json.Formatting.None));
 			Assert.Equal("{\"a\":1}", Handle("{\"a\":1}").Item2.ToString(Newtonsoft.Json.Formatting.None));
-			Assert.Equal(("success", new JObject()), Handle(""), new JsonPair());
+			var (kind, json) = Handle("");
+			Assert.Equal(("success", 0), (kind, json.Count));
 			Assert.Equal(("error", (JObject)null), Handle("{\"result\":\"success\"}", HttpStatusCode.InternalServerError));
-			var (kind, errors) = Handle("{\"result\":\"error\",\"errors\":{\"lastname\":{\"count\":1,\"errors\":{\"empty\":{\"msg\":\"m\",\"type\":1}}}}}");
+			(kind, json) = Handle("{\"result\":\"error\",\"errors\":{\"lastname\":{\"count\":1,\"errors\":{\"empty\":{\"msg\":\"m\",\"type\":1}}}}}");
 			Assert.Equal("error", kind);
-			Assert.Equal("m", (string)errors["lastname"]["errors"]["empty"]["msg"]);
-		}
-
-		class JsonPair : IEqualityComparer<(string, JObject)>
-		{
-			public bool Equals((string, JObject) a, (string, JObject) b) => a.Item1 == b.Item1 && JToken.DeepEquals(a.Item2, b.Item2);
-			public int GetHashCode((string, JObject) x) => 0;
+			Assert.Equal("m", (string)json["lastname"]["errors"]["empty"]["msg"]);
 		}
 
 		[Fact]
