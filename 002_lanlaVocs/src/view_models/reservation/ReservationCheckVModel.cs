@@ -162,7 +162,8 @@ namespace lanlaVo.cs.view_models.reservation
 
         public void Init(int reservation_id, long selected_time, int guest_count, int child_count, 
             int salutation_id, string lastname, string firstname, string contact_phone, string email,
-            string additional_request = null, string preferences = "", string party_name = null, int channel = 1)
+            string additional_request = null, string preferences = "", string party_name = null, int channel = 1,
+            string tables_assigned = "", string table_name = null)
         {
             // Must come first, because every setter below writes into ConfirmVModel.
             ConfirmVModel = (ReservationConfirmVModel)NavigationHelper.MakeViewModel(typeof(ReservationConfirmVModel), new {});
@@ -181,6 +182,8 @@ namespace lanlaVo.cs.view_models.reservation
             ConfirmVModel.SetPrefValues(preferences);
             PartyName = party_name;
             Channel = channel;
+            ConfirmVModel.TablesAssigned = tables_assigned;
+            ConfirmVModel.TableName = table_name;
         }
 
         public override string GetName() { return string.Empty; }

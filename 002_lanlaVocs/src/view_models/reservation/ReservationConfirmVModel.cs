@@ -33,6 +33,7 @@ namespace lanlaVo.cs.view_models.reservation
     public class ReservationConfirmVModel : BaseViewModel
     {
         public string _table_name = string.Empty;
+        public string TablesAssigned = string.Empty;
 
         private string _party_name = string.Empty;
         private List<Preference> _prefs = new List<Preference>();
@@ -401,8 +402,8 @@ namespace lanlaVo.cs.view_models.reservation
                                             } 
                         };
             Dictionary<string, object> params_dict = new Dictionary<string, object>();
-            // Left empty, so no tables are assigned in the request.
-            List<String> req_assigns = new List<string>();
+            // The one table chosen on the form, as a one-item list.
+            List<String> req_assigns = new List<string>() { TablesAssigned };
             
             params_dict.Add("reservation_id", ReservationId);
             params_dict.Add("selected-date", DateTimeHelper.ToString(SelectedTime, DateTimeHelper.DEFAULT_DB_DATE_FORMAT));

@@ -100,7 +100,9 @@ namespace lanlaVo.Droid.cs.views.reservation
                     additional_request = dataSet["additional_request"],
                     preferences = dataSet["preferences"],
                     party_name = dataSet["party_name"],
-                    channel = dataSet["channel"]
+                    channel = dataSet["channel"],
+                    tables_assigned = dataSet["tables_assigned"],
+                    table_name = dataSet["table_name"]
                 };
 
                 // The view model is assigned before base.OnCreate so that the base creation and
