@@ -15,13 +15,13 @@ namespace lanlaVo.cs.helpers.restaurant
     {
         /// <summary>
         /// table_id is always sent as a one-element list, so the key holds an array even for a
-        /// single table.
+        /// single table; with no table (check-in opened for a reservation) it is empty.
         /// </summary>
         public static void GetCheckInfo(MvvmCross.Core.ViewModels.MvxViewModel view, string table_id, int reservation_id, ResponseActionables handler)
         {
             INetworkAction network = Mvx.Resolve<INetworkAction>();
             var query_dict = new Dictionary<string, object>();
-            var table_ids = new List<string> { table_id };
+            var table_ids = new List<string> { table_id ?? "" };
             query_dict.Add("table_id", table_ids);
             // Zero or a negative reservation_id is treated as no reservation, and the key is
             // omitted.

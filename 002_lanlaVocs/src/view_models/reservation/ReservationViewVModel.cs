@@ -579,7 +579,7 @@ namespace lanlaVo.cs.view_models.reservation
 					show_tables = true,
 					data_str = string.Empty,
 					json_str = string.Empty,
-					rsvn_id	= rsvn.ReservationId.Value
+					init_rsvn_id	= rsvn.ReservationId.Value
 				});
 		}
 

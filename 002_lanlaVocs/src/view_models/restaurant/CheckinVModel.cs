@@ -228,20 +228,20 @@ namespace lanlaVo.cs.view_models.restaurant
         {
         }
 
-        public void Init(bool dependent, string table_id, string table_name, int reservation_id)
+        public void Init(bool dependent, string init_table_id, string init_table_name, int init_rsvn_id)
         {
             // Defaults to the current time; reservation data does not overwrite it.
             CheckinTime = OPTDateTime.Now;
 
-            InitTableId = table_id;
-            InitRsvnId = reservation_id;
+            InitTableId = init_table_id;
+            InitRsvnId = init_rsvn_id;
             Dependent = dependent;
 
             // A placeholder table built from the arguments is shown until reservation data
             // replaces it.
             Table tb = new Table();
-            tb.Id = table_id;
-            tb.Name = table_name;
+            tb.Id = init_table_id;
+            tb.Name = init_table_name;
 
             SelectedTable = tb;
 

@@ -68,20 +68,20 @@ namespace lanlaVo.cs.view_models.restaurant
 
 		/// <summary>
 		/// Builds the selected table only from the passed id and name, so SelectedTableName shows
-		/// table_name even if it differs from the server's record.
+		/// init_table_name even if it differs from the server's record.
 		/// </summary>
-		public void Init (bool dependent, string table_id, string table_name, int check_id)
+		public void Init (bool dependent, string init_table_id, string init_table_name, int init_table_check_id)
 		{
 			// Defaults the checkout time to now; the view can change it before DoCheckout sends
 			// it.
 			CheckoutTime = OPTDateTime.Now;
-			this.InitTableId = table_id;
-			this.InitChkId = check_id;
+			this.InitTableId = init_table_id;
+			this.InitChkId = init_table_check_id;
 			this.Dependent = dependent;
 
 			Table t = new Table ();
-			t.Id = table_id;
-			t.Name = table_name;
+			t.Id = init_table_id;
+			t.Name = init_table_name;
 
 			SelectedTable = t;
 			// Resolved here rather than in the constructor, so onError fails if DoCheckout runs
