@@ -38,9 +38,9 @@ namespace lanlaVo.Droid.cs.views_fragments.person
                 Bundle args = new Bundle();
                 fragment.Arguments = args;
 
-                // The area code and number are passed as a tuple parameter to the view model
-                // factory.
-                CallerInfoVModel view_model = (CallerInfoVModel)NavigationHelper.MakeViewModel(typeof(CallerInfoVModel), (area_code, tel));
+                // The area code and number are passed as an anonymous object, whose properties
+                // become the view model's Init parameters.
+                CallerInfoVModel view_model = (CallerInfoVModel)NavigationHelper.MakeViewModel(typeof(CallerInfoVModel), new { area_code, tel });
                 fragment.ViewModel = view_model;
                 fragment.DataContext = view_model;
             }
