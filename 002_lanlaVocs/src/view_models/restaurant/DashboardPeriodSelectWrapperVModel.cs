@@ -34,7 +34,11 @@ namespace lanlaVo.cs.view_models.restaurant
 			}
 		}
 
-		public DashboardPeriodSelectWrapperVModel (IMvxNavigationService navigationService, long init_date = 0) : base (navigationService)
+		public DashboardPeriodSelectWrapperVModel (IMvxNavigationService navigationService) : base (navigationService)
+		{
+		}
+
+		public void Init (long init_date = 0)
 		{
 			if (init_date > 0) {
 				this.InitDate = DateTimeHelper.UnixTimeStampToLocalDateTime (init_date);

@@ -797,7 +797,7 @@ namespace lanlaVo.Droid.cs.views.restaurant
 
 					// The dialog receives the current time as Unix seconds, or 0 when none is
 					// selected.
-					var args_vm = ( DashboardPeriodSelectWrapperVModel )NavigationHelper.MakeViewModel( typeof( DashboardPeriodSelectWrapperVModel ), new { arg1 = default_date == null ? 0 : DateTimeHelper.GetUnixSeconds(( DateTimeOffset )default_date ) } );
+					var args_vm = ( DashboardPeriodSelectWrapperVModel )NavigationHelper.MakeViewModel( typeof( DashboardPeriodSelectWrapperVModel ), new { init_date = default_date == null ? 0 : DateTimeHelper.GetUnixSeconds(( DateTimeOffset )default_date ) } );
 					var select_dialog = DashboardPeriodSelectDialogFragment.NewInstacne();
 					select_dialog.OnDashboardArgsChanged += OnDashboardArgsChanged;
 					select_dialog.OnDismissHandler += ( sender2, dialog2 ) =>
