@@ -171,7 +171,7 @@ namespace lanlaVo.cs.network.utils
                                 var p = Mvx.Resolve<MvvmCross.Core.ViewModels.IMvxBundle>();
                                 p.Data["msg"] = msg;
 
-                                NavigationHelper.ShowViewModel(typeof(LoginVModel));
+                                NavigationHelper.ShowViewModel(typeof(LoginVModel), p);
                             }
 
                             else if (action == "select_list")

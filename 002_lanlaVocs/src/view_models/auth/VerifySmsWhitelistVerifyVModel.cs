@@ -156,12 +156,16 @@ namespace lanlaVo.cs.view_models.auth
         }
 
         /// <summary>
-        /// Nothing beyond the base is read here. ARG_INIT_MSG is not copied into InitMsg in this
-        /// method.
+        /// The optional ARG_INIT_MSG entry, the server's message from the phone step, becomes
+        /// InitMsg.
         /// </summary>
         protected override void InitFromBundle(IMvxBundle parameters)
         {
             base.InitFromBundle(parameters);
+            if (parameters.Data.ContainsKey(ARG_INIT_MSG))
+            {
+                InitMsg = parameters.Data[ARG_INIT_MSG];
+            }
         }
 
         /// <summary>
