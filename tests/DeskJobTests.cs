@@ -1,0 +1,49 @@
+using System.Linq;
+using Xunit;
+
+namespace lanlaVo.Tests
+{
+	// Making a reservation (J12), checking one in (J19), and the caller info an incoming call opens.
+	public class DeskJobTests : AppTest
+	{
+		[Fact]
+		public void J12_MakeAReservation()
+		{
+			SignIn();
+			int before = Env.State.Rsvns.Count;
+			Run("tap action_add", "tap date_selector_wrapper", "date " + Env.State.Day(Tomorrow(12)), "tap period_items 4", "pick spinner 1",
+				"type input_lastname MakeJ12", "type input_phone 91234567", "tap selected_table_info", "tap listview 1", "tap action_reserve");
+			See("== ReservationCheckActivity");
+			Run("tap action_reserve");
+			See("lastname_val TextView \"Ms. MakeJ12\"");
+			See("arrival_time_val TextView \"12:30 PM\"");
+			var x = Env.State.Rsvns.Skip(before).Single();
+			Assert.Equal((Tomorrow(12) + 1800, 2, "91234567", "102"), (x.Time, x.Salutation, x.Tel, x.Tables.Single()));
+		}
+
+		[Fact]
+		public void J19_CheckIn()
+		{
+			var x = Book("InJ19");
+			SignIn();
+			Run("menu Reservation list");
+			Run("tap listview " + Row("Mr. InJ19"), "tap action_checkin", "type input_alt_table_desc A3", "tap action_checkin");
+			See("toast: Checked in.");
+			var check = Env.State.Checks.Single(c => c.RsvnId == x.Id);
+			Assert.Equal(("103", 27, check.Id), (check.Tables.Single(), x.Status, x.CheckId));
+		}
+
+		[Fact]
+		public void Call_ShowsTheCallersHistory()
+		{
+			var x = Book("CallerJ21", 28, Env.State.Now - 86400);
+			var next = Book("CallerJ21", 20, Tomorrow(19));
+			next.Tel = x.Tel;
+			SignIn();
+			Run("call " + x.Tel);
+			See("-- dialog");
+			See("\"Mr. CallerJ21 \"\n      - TextView \"" + x.Tel + "\"\n      - TextView \"1\"\n      - TextView \"1\"\n      - TextView \"1\"\n      - TextView \"0\"");
+			See(next.Code);
+		}
+	}
+}
