@@ -3,7 +3,7 @@ using Xunit;
 
 namespace lanlaVo.Tests
 {
-	// Making a reservation (J12), checking one in (J19), and the caller info an incoming call opens.
+	// Making a reservation (J12), checking one in (J19), the caller info an incoming call opens, and a push token refreshed.
 	public class DeskJobTests : AppTest
 	{
 		[Fact]
@@ -27,7 +27,7 @@ namespace lanlaVo.Tests
 			var x = Book("InJ19");
 			SignIn();
 			Run("menu Reservation list");
-			Run("tap listview " + Row("Mr. InJ19"), "tap action_checkin", "type input_alt_table_desc A3", "tap action_checkin");
+			Run("tap listview " + Row("Mr. InJ19"), "tap action_checkin", "tap selected_table_info", "tap listview 2", "tap action_checkin");
 			See("toast: Checked in.");
 			var check = Env.State.Checks.Single(c => c.RsvnId == x.Id);
 			Assert.Equal(("103", 27, check.Id), (check.Tables.Single(), x.Status, x.CheckId));
@@ -44,6 +44,16 @@ namespace lanlaVo.Tests
 			See("-- dialog");
 			See("\"Mr. CallerJ21 \"\n      - TextView \"" + x.Tel + "\"\n      - TextView \"1\"\n      - TextView \"1\"\n      - TextView \"1\"\n      - TextView \"0\"");
 			See(next.Code);
+		}
+
+		[Fact]
+		public void Push_RefreshedTokenIsSentToTheServer()
+		{
+			SignIn();
+			Firebase.Iid.FirebaseInstanceId.Instance.Refresh("push-token-1");
+			Firebase.Iid.FirebaseInstanceId.Instance.Refresh("push-token-2");
+			Run("");
+			Assert.Contains("push-token-2", Env.State.Users.Single(u => u.Username == "host").Tokens.Values);
 		}
 	}
 }

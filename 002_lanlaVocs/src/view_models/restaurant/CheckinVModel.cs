@@ -350,6 +350,7 @@ namespace lanlaVo.cs.view_models.restaurant
                 }
 
                 SelectedTable = evt.Table;
+                AltTableDesc = SelectedTable.Name;
             };
             tb_status_service.ShowViewModel(checkin_tb_status_vm);
         }

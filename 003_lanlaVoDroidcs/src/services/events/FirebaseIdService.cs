@@ -47,9 +47,8 @@ namespace lanlaVo.Droid.cs.services.events
                 // A non-empty stored key means a token was already saved, so the new one is
                 // written to the configuration of the top activity's view model.
                 var conf_man = Mvx.Resolve<IConfigManager>();
-                // Assumes the current top activity is an MvxActivity; any other activity makes
-                // this cast throw.
-                var activity = (MvxActivity)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+                // The current top activity is one of the app's Mvx views.
+                var activity = (IMvxAndroidView)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
 
                 conf_man.SetFcmToken(activity.ViewModel, refreshedToken, true);
             }
