@@ -70,21 +70,17 @@ help, quit
 			var words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string verb = words.FirstOrDefault() ?? "", rest = words.Length > 1 ? words[1].Trim() : "";
 			var args = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-			bool path = args.FirstOrDefault()?.IndexOfAny(new[] { '/', ':' }) >= 0;
 			return Step(() =>
 			{
 				switch (verb)
 				{
 					case "": break;
-					case "tap" when path && args.Length == 2: case "pick" when path: Select(At(args[0]), int.Parse(args[1])); break;
 					case "tap" when args.Length == 2: case "pick": Device.Select(args[0], int.Parse(args[1])); break;
-					case "tap" when path: var view = At(rest); if (view.Enabled) view.PerformClick(); break;
 					case "tap": Device.Tap(rest); break;
-					case "type" when path: ((TextView)At(args[0])).Text = args.ElementAtOrDefault(1) ?? ""; break;
 					case "type": Device.Type(args[0], args.ElementAtOrDefault(1) ?? ""); break;
 					case "submit": Device.Submit(rest); break;
 					case "answer": Answer(rest); break;
-					case "date" when args.Length == 2: ((CompactCalendarView)At(args[0])).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
+					case "date" when args.Length == 2: ((CompactCalendarView)(Device.Find(args[0]) ?? throw new ArgumentException($"No view '{args[0]}' is shown"))).ClickDay(DateTime.Parse(args[1], CultureInfo.InvariantCulture)); break;
 					case "date": Device.PickDate(DateTime.Parse(rest, CultureInfo.InvariantCulture)); break;
 					case "time": var time = TimeSpan.Parse(rest, CultureInfo.InvariantCulture); Device.PickTime(time.Hours, time.Minutes); break;
 					case "back": Device.Back(); break;
@@ -102,30 +98,15 @@ help, quit
 			});
 		}
 
-		/// <summary>A view by a path of id names (wrapper/button), each name with :K for its K-th match (list:1), where an id is shown twice.</summary>
-		View At(string path) => path.Split('/').Aggregate((View)null, (scope, step) =>
-		{
-			var name = step.Split(':');
-			var views = scope != null ? Shown(scope).Skip(1) : new[] { Device.OpenDialog?.Window.DecorView, Device.TopActivity?.Window.DecorView }.Where(r => r != null).SelectMany(Shown);
-			return views.Where(v => IdName(v.Id) == name[0]).ElementAtOrDefault(name.Length > 1 ? int.Parse(name[1]) : 0) ?? throw new ArgumentException($"No view '{path}' is shown");
-		});
-
-		/// <summary>Picks item N of a list (a tap on its row), of a spinner, or taps child N of another group, for a view named by a path.</summary>
-		static void Select(View view, int n)
-		{
-			if (view is AbsSpinner spinner) spinner.SetSelection(n);
-			else if (view is AdapterView list) list.PerformItemClick(list.GetChildAt(n), n, list.Adapter.GetItemId(n));
-			else ((ViewGroup)view).GetChildAt(n).PerformClick();
-		}
 
 		/// <summary>Taps the open dialog's button with that id or text, else types the text into its field and presses its first button.</summary>
 		void Answer(string answer)
 		{
 			var root = Device.OpenDialog?.Window.DecorView ?? throw new ArgumentException("No dialog is open");
-			var button = Shown(root).OfType<Button>().FirstOrDefault(b => IdName(b.Id) == answer || b.Text.Equals(answer, StringComparison.OrdinalIgnoreCase));
+			var button = Device.ShownViews(root).OfType<Button>().FirstOrDefault(b => IdName(b.Id) == answer || b.Text.Equals(answer, StringComparison.OrdinalIgnoreCase));
 			if (button != null) { button.PerformClick(); return; }
-			((EditText)Shown(root).FirstOrDefault(v => v is EditText) ?? throw new ArgumentException("The dialog has no such button and no text field")).Text = answer;
-			Shown(root).OfType<Button>().First().PerformClick();
+			((EditText)Device.ShownViews(root).FirstOrDefault(v => v is EditText) ?? throw new ArgumentException("The dialog has no such button and no text field")).Text = answer;
+			Device.ShownViews(root).OfType<Button>().First().PerformClick();
 		}
 
 		static void Menu(string name)
@@ -235,10 +216,6 @@ help, quit
 				default: return null;
 			}
 		}
-
-		static IEnumerable<View> Shown(View view) =>
-			view.Visibility != ViewStates.Visible ? Enumerable.Empty<View>() :
-			new[] { view }.Concat(view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Shown(g.GetChildAt(i))) : Enumerable.Empty<View>());
 
 		string IdName(int id) => ids.TryGetValue(id, out var name) ? name : "-";
 

@@ -41,13 +41,22 @@ namespace AndroidHost
 		public static Dialog OpenDialog => TopActivity?.Dialogs.LastOrDefault(d => d.IsShowing);
 		public static IMenu Menu => TopActivity?.OptionsMenu;
 
-		/// <summary>A view of the open dialog, else of the screen, else a menu action view, by id name (the app's or android's).</summary>
+		/// <summary>A shown view of the open dialog, else of the screen, else a menu action view, by id name (the app's or android's),
+		/// or by a path of id names (wrapper/button), each name with :K for its K-th match (list:1), where an id is shown twice.</summary>
 		public static View Find(string idName)
 		{
-			int id = IdOf(idName);
 			var roots = new[] { OpenDialog?.Window.DecorView, TopActivity?.Window.DecorView }
-				.Concat(MenuItems.Select(i => i.ActionView));
-			return roots.Select(r => r?.Find(v => v.Id == id && Shown(v))).FirstOrDefault(v => v != null);
+				.Concat(MenuItems.Select(i => i.ActionView)).Where(r => r != null);
+			View found = null;
+			foreach (var step in idName.Split('/'))
+			{
+				var name = step.Split(':');
+				int id = IdOf(name[0]);
+				var views = found != null ? ShownViews(found).Skip(1) : roots.Where(Shown).SelectMany(ShownViews);
+				found = views.Where(v => v.Id == id).ElementAtOrDefault(name.Length > 1 ? int.Parse(name[1]) : 0);
+				if (found == null) return null;
+			}
+			return found;
 		}
 
 		static int IdOf(string idName) =>
@@ -55,6 +64,10 @@ namespace AndroidHost
 			(int?)typeof(Android.Resource.Id).GetFields().FirstOrDefault(f => f.Name.Equals(idName, StringComparison.OrdinalIgnoreCase))?.GetValue(null) ?? 0;
 
 		static bool Shown(View v) => v.Visibility == ViewStates.Visible && (v.Parent as View == null || Shown((View)v.Parent));
+
+		/// <summary>The view and the views inside it, depth first, leaving out what is not visible.</summary>
+		public static IEnumerable<View> ShownViews(View v) => v.Visibility != ViewStates.Visible ? Enumerable.Empty<View>()
+			: new[] { v }.Concat((v as ViewGroup)?.Children.SelectMany(ShownViews) ?? Enumerable.Empty<View>());
 
 		static IEnumerable<MenuItem> MenuItems => (Menu as Android.Views.Menu)?.Items ?? Enumerable.Empty<MenuItem>();
 
