@@ -79,6 +79,7 @@ namespace lanlaVo.Tests
 			int sessions = Env.State.Sessions.Count;
 			Run("menu Log out");
 			Assert.Equal(sessions - 1, Env.State.Sessions.Count);
+			See("== LoginActivity");
 		}
 	}
 }

@@ -4,9 +4,13 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Util;
+using System.Net.Http;
+using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Droid.Platform;
 using lanlaVo.cs.app.opt.helpers;
+using lanlaVo.cs.network.utils;
+using Newtonsoft.Json.Linq;
 
 namespace lanlaVo.Droid.cs.app.opt.helpers
 {
@@ -38,6 +42,15 @@ namespace lanlaVo.Droid.cs.app.opt.helpers
             Intent intent = new Intent(Context, typeof(SplashScreenActivity));
             intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
             Context.StartActivity(intent);
+        }
+
+        /// <summary>
+        /// Signed out: the app starts again, and the server's login action brings the sign-in screen.
+        /// </summary>
+        protected override void processLogoutSuccess(AbstractResponseActionables response, IMvxViewModel vm, HttpClient client, HttpResponseMessage msg, JObject json, String str)
+        {
+            base.processLogoutSuccess(response, vm, client, msg, json, str);
+            RestartApp();
         }
 
         /// <summary>
