@@ -244,6 +244,7 @@ namespace lanlaVo.cs.view_models.restaurant
             tb.Name = init_table_name;
 
             SelectedTable = tb;
+            AltTableDesc = init_table_name;
 
             // A positive reservation id starts the fetch, which runs before SalutationSelector and
             // ErrorHandler are created below.

@@ -21,6 +21,7 @@ namespace lanlaVo.cs.app.opt.ui.menu
             category1.Add(new OPTMenuItem("reservation_list",textProvider.GetText("","","menu_item_reservation_list"), 0));
             category1.Add(new OPTMenuItem("reservation_enquiry", textProvider.GetText("", "", "menu_item_reservation_enquiry"), 0));
             category1.Add(new OPTMenuItem("reservation_create", textProvider.GetText("", "", "menu_item_create_reservation"), 0));
+            category1.Add(new OPTMenuItem("table_status", textProvider.GetText("", "", "menu_item_table_status"), 0));
             list.Add(category1);
 
             // - more category
