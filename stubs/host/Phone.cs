@@ -186,6 +186,7 @@ help, quit
 			if (ids.ContainsKey(view.Id) || state != null)
 			{
 				text.Append(' ', depth * 2).Append(row).Append(IdName(view.Id)).Append(' ').Append(view.GetType().Name).Append(state)
+					.Append(view.Background is Android.Graphics.Drawables.ColorDrawable bg ? " bg=" + bg.Color : "").Append(view.Alpha < 1 ? " dimmed" : "")
 					.AppendLine(view.Enabled ? "" : " disabled");
 				row = "";
 				depth++;

@@ -184,7 +184,7 @@ namespace lanlaVo.server
 				id = c.Id, restaurant_id = c.Rid, checkin_time = c.In, checkout_time = c.Out, expected_checkout_time = c.In + r.TurnoverSec,
 				guest_count = c.Guests, child_count = c.Children, status = c.Status, source = x == null ? 1 : 0, total_spent = c.Total,
 				table_desc = c.AltDesc ?? TableNames(r, c.Tables), party_name = x?.PartyName ?? "",
-				guest_info = new { salutation = c.Salutation, firstname = c.Firstname, lastname = c.Lastname, area_code = x?.AreaCode ?? "", tel = c.Tel, email = x?.Email ?? "" },
+				guest_info = c.Firstname + c.Lastname + c.Tel == "" ? null : new { salutation = c.Salutation, firstname = c.Firstname, lastname = c.Lastname, area_code = x?.AreaCode ?? "", tel = c.Tel, email = x?.Email ?? "" },
 			};
 		}
 
