@@ -3,7 +3,7 @@ using Xunit;
 
 namespace lanlaVo.Tests
 {
-	// Making a reservation (J12), checking one in (J19), the caller info an incoming call opens, and a push token refreshed.
+	// Making a reservation (J12), a table checked in and out from the table status (J18), checking one in (J19), the caller info an incoming call opens, and a push token refreshed.
 	public class DeskJobTests : AppTest
 	{
 		[Fact]
@@ -19,6 +19,23 @@ namespace lanlaVo.Tests
 			See("arrival_time_val TextView \"12:30 PM\"");
 			var x = Env.State.Rsvns.Skip(before).Single();
 			Assert.Equal((Tomorrow(12) + 1800, 2, "91234567", "102"), (x.Time, x.Salutation, x.Tel, x.Tables.Single()));
+		}
+
+		[Fact]
+		public void J18_TableStatus()
+		{
+			SignIn();
+			Run("menu Table status");
+			int row = Row("\"T2\"");
+			Run("tap listview " + row, "tap action_checkin", "tap guest_count_wrapper/action_plus", "type input_lastname SeatJ18", "tap action_checkin");
+			See("toast: Checked in.");
+			See("#" + row + " table_item_wrapper LinearLayout bg=#FFDF4949");
+			See("action_checkin Button \"Check in\" dimmed");
+			Run("tap action_checkout", "type input_total_spent 120", "tap action_checkout");
+			See("toast: T2 checked out.");
+			See("action_checkout Button \"Check out\" dimmed");
+			var check = Env.State.Checks.Single(c => c.Lastname == "SeatJ18");
+			Assert.Equal(("202", 3, 30, 120.0), (check.Tables.Single(), check.Guests, check.Status, check.Total));
 		}
 
 		[Fact]
