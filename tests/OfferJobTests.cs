@@ -59,7 +59,7 @@ namespace lanlaVo.Tests
 		{
 			SignIn();
 			Run("menu Settings", "pick language_selection_spinner 1", "tap action_save");
-			See("== DashboardActivity");
+			See("== DashboardActivity \"概覽\"");
 			Assert.Equal("tc", DbHelper.GetConfigValue(IConfigManager.DISPLAY_LANGUAGE));
 		}
 
