@@ -34,8 +34,10 @@ namespace lanlaVo.Tests
 		{
 			SignIn();
 			int before = Env.State.Benefits.Count;
-			Run("menu Promotions", "tap action_add", "tap action_next", "tap time_from", "time 12:00", "tap time_to", "time 15:00", "tap action_next",
-				"type count 10", "tap action_next", "type count 23", "tap action_next");
+			Run("menu Promotions", "tap action_add", "tap action_next");
+			See("action_next Button \"Next\" disabled");
+			Run("tap time_from", "time 12:00", "tap time_to", "time 15:00", "tap action_next", "type count 10", "tap action_next",
+				"type count 23", "tap action_next");
 			See("action_next Button \"Submit for approval\"");
 			Run("tap action_next");
 			See("== BenefitListActivity");

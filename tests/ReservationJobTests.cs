@@ -85,6 +85,7 @@ namespace lanlaVo.Tests
 			Run("menu Reservation list");
 			Run("tap listview " + Row("Mr. CancelJ15"), "tap action_cancel", "answer action_pos");
 			See("toast: The reservation is cancelled.");
+			Assert.DoesNotContain("CancelJ15", Screen);
 			Assert.Equal(50, x.Status);
 		}
 

@@ -69,15 +69,14 @@ namespace MvvmCross.Droid.Platform
 
 		protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry) => MvxAndroidTargetBindings.Fill(registry);
 
-		// The main-thread hook (setup runs on the main thread, whose synchronization context tells it), then CreateApp, the app's Initialize, the plugin bootstraps of the app's assembly, the navigation
+		// The main-thread hook (at once on the main looper's thread, else posted to it), then CreateApp, the app's Initialize, the plugin bootstraps of the app's assembly, the navigation
 		// services, the presenter, the converter and target binding registries, InitializeLastChance.
 		public virtual void Initialize()
 		{
-			var mainThread = SynchronizationContext.Current;
 			var handler = new Handler(Looper.MainLooper);
 			MvxMainThread.Dispatch = action =>
 			{
-				if (mainThread != null && SynchronizationContext.Current == mainThread) action();
+				if (Looper.MainLooper.IsCurrentThread) action();
 				else handler.Post(action);
 			};
 			if (CreateDebugTrace() is IMvxTrace trace) Mvx.RegisterSingleton(trace);

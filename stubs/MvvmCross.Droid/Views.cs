@@ -269,7 +269,8 @@ namespace MvvmCross.Droid.Support.V4
 	}
 
 	// Pages from the caller's own list (changes show after NotifyDataSetChanged): each a new fragment of its type, given its view model
-	// before it is attached and added to the pager; only the current page has UserVisibleHint.
+	// before it is attached and added to the pager, the pages' transactions run once the pager's update finishes; only the current page
+	// has UserVisibleHint.
 	public class MvxCachingFragmentStatePagerAdapter : Android.Support.V4.View.PagerAdapter
 	{
 		readonly FragmentManager _fragmentManager;
@@ -308,6 +309,8 @@ namespace MvvmCross.Droid.Support.V4
 			if (@object == _primary) _primary = null;
 			_fragmentManager.BeginTransaction().Remove((Fragment)@object).Commit();
 		}
+
+		public override void FinishUpdate(ViewGroup container) => _fragmentManager.ExecutePendingTransactions();
 
 		public override void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
 		{

@@ -15,7 +15,7 @@ namespace Android.OS
 		long seq, clock;
 		Thread thread;
 
-		internal bool IsCurrentThread => thread == Thread.CurrentThread;
+		public bool IsCurrentThread => thread == Thread.CurrentThread;
 
 		/// <summary>Queues work; a delay orders it after the work due sooner.</summary>
 		internal void Post(Action work, long delayMillis = 0)

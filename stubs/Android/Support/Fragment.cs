@@ -1,4 +1,4 @@
-// Stands in for Android.Support.V4.App (support library): fragments, their managers and transactions, committed at once.
+// Stands in for Android.Support.V4.App (support library): fragments, their managers and transactions, run on the main thread after the current work, as on a phone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -132,24 +132,25 @@ namespace Android.Support.V4.App
 
 		public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 		public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
-		/// <summary>Transactions run when committed: nothing is ever pending.</summary>
-		public bool ExecutePendingTransactions() => false;
+		/// <summary>Runs the committed transactions now (those waiting for the parent fragment's view wait on); true when any ran.</summary>
+		public bool ExecutePendingTransactions() => parent?.CreatingView != true && RunPending();
 
 		readonly List<Action> pending = new List<Action>();
 
-		/// <summary>Transactions committed while the parent fragment builds its view wait for that view, as Android runs commits later.</summary>
-		internal bool Defer(List<Action> steps)
+		/// <summary>A commit's steps run on the main thread after the current work, as Android runs commits later; committed while the
+		/// parent fragment builds its view, they wait for that view.</summary>
+		internal void Enqueue(List<Action> steps)
 		{
-			if (parent?.CreatingView != true) return false;
 			pending.AddRange(steps);
-			return true;
+			if (parent?.CreatingView != true) Looper.MainLooper.Post(() => RunPending());
 		}
 
-		internal void RunPending()
+		internal bool RunPending()
 		{
 			var steps = pending.ToList();
 			pending.Clear();
 			steps.ForEach(step => step());
+			return steps.Count > 0;
 		}
 
 		internal void Add(int containerId, Fragment fragment, string tag)
@@ -168,8 +169,10 @@ namespace Android.Support.V4.App
 			if (fragments.Remove(fragment)) fragment.MoveTo(State.Destroyed);
 		}
 
+		/// <summary>The host's lifecycle step; but for a stop, the committed transactions run first, as Android runs them when the host starts, resumes or goes.</summary>
 		internal void Dispatch(State state)
 		{
+			if (state != State.Created) ExecutePendingTransactions();
 			foreach (var f in fragments.ToList())
 				if (state == State.Destroyed) Remove(f); else f.MoveTo(state);
 		}
@@ -193,11 +196,10 @@ namespace Android.Support.V4.App
 		});
 		public FragmentTransaction Remove(Fragment fragment) => Step(() => manager.Remove(fragment));
 
-		/// <summary>Runs the steps now (or once the parent fragment's view is built).</summary>
+		/// <summary>Queues the steps on the main thread (or for the parent fragment's view being built).</summary>
 		public int Commit()
 		{
-			if (!manager.Defer(steps))
-				foreach (var step in steps) step();
+			manager.Enqueue(steps.ToList());
 			steps.Clear();
 			return 0;
 		}
@@ -218,7 +220,7 @@ namespace Android.Support.V4.App
 		public void Dismiss() => Dialog?.Dismiss();
 
 		public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-		public virtual void OnDismiss(IDialogInterface dialog) => FragmentManager?.Remove(this);
+		public virtual void OnDismiss(IDialogInterface dialog) => FragmentManager?.BeginTransaction().Remove(this).Commit();
 
 		private protected override View CreateView(LayoutInflater inflater, ViewGroup container)
 		{
