@@ -36,6 +36,7 @@ menu NAME|N       open a drawer menu item by name or position
 call NUMBER       an incoming call from NUMBER, answered; the app comes back on top
 hangup            the call ends
 notify K=V ...    a notification with these extras is tapped
+token TEXT        the phone is issued a new push token
 (empty line)      run the app's queue and show the screen again
 help, quit
 ";
@@ -87,6 +88,7 @@ help, quit
 					case "menu": Menu(rest); break;
 					case "call": Call(rest); break;
 					case "hangup": Device.PhoneState(CallState.Idle, ""); break;
+					case "token": Firebase.Iid.FirebaseInstanceId.Instance.Refresh(rest); break;
 					case "notify":
 						var intent = new Intent(Application.Context, launcher);
 						foreach (var pair in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)))
@@ -206,7 +208,9 @@ help, quit
 			switch (view)
 			{
 				case CompoundButton c: return (c.Checked ? " [x]" : " [ ]") + Quote(c.Text);
-				case TextView t: return t.Text != "" ? Quote(t.Text) + Quote(t.Error, " error=") : t.Hint != null ? $" ({t.Hint})" : null;
+				case TextView t:
+					var shown = (t.Text != "" ? Quote(t.Text) : t.Hint != null ? $" ({t.Hint})" : "") + Quote(t.Error, " error=");
+					return shown != "" ? shown : null;
 				case AbsSpinner s: return $" selected={s.SelectedItemPosition}";
 				case AdapterView a: return $" {a.Adapter?.Count ?? 0} rows";
 				case Android.Support.V7.Widget.Toolbar bar: return Quote(bar.Title);

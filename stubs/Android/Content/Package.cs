@@ -1,7 +1,7 @@
-// Stands in for Android.Content.PM.PackageManager and PackageInfo, Android.Provider.Settings.Secure, Java.Util.Locale and the Context and DisplayMetrics members that reach them (Mono.Android): the app's version from its manifest, this machine's id and language, a phone-sized screen.
+// Stands in for Android.Content.PM.PackageManager and PackageInfo, Android.Provider.Settings.Secure, Java.Util.Locale and the Context and DisplayMetrics members that reach them (Mono.Android): the app's version from its manifest, this machine's id and locale, a phone-sized screen.
 using System;
-using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Content.Res;
@@ -66,7 +66,20 @@ namespace Java.Util
 {
 	public class Locale : Java.Lang.Object
 	{
-		public static Locale Default => new Locale { Language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName };
-		public string Language { get; private set; }
+		/// <summary>The device's locale: this machine's (LC_ALL, else LANG, as en_GB.UTF-8) when it names one, else en-US.</summary>
+		public static Locale Default { get; } = new Locale(MachineTag() ?? "en-US");
+
+		Locale(string tag) { Tag = tag; Language = tag.Split('-')[0]; }
+
+		public string Language { get; }
+		/// <summary>The language tag (en-US) the .NET culture is made from.</summary>
+		internal string Tag { get; }
+
+		static string MachineTag()
+		{
+			var name = new[] { "LC_ALL", "LANG" }.Select(Environment.GetEnvironmentVariable).FirstOrDefault(v => !string.IsNullOrEmpty(v));
+			var tag = name?.Split('.', '@')[0].Replace('_', '-');
+			return tag is null or "C" or "POSIX" ? null : tag;
+		}
 	}
 }

@@ -1,6 +1,7 @@
 // The host side of the Android stand-in: what a phone's user and system do to the app (start, run the main thread, tap, type, back, calls).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Android.App;
@@ -20,13 +21,15 @@ namespace AndroidHost
 		/// <summary>Log lines and what the system did for the app (files printed, intents to other apps, pages loaded).</summary>
 		public static List<string> Log { get; } = new List<string>();
 
-		/// <summary>Makes this thread the main thread, loads the app's resources from the launcher's assembly and starts the launcher
+		/// <summary>Makes this thread the main thread with the culture of the device's locale (as Xamarin.Android sets it when the app
+		/// starts), loads the app's resources from the launcher's assembly and starts the launcher
 		/// on a clear screen (no activities, queued work, toasts or log from an earlier start); the
 		/// launcher is created, what it queues waits for RunUntilIdle.</summary>
 		public static void Start(Type launcher)
 		{
 			ResourceTable.App = launcher.Assembly;
 			Looper.MainLooper.Attach(true);
+			CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(Java.Util.Locale.Default.Tag);
 			ActivityStack.Activities.Clear();
 			Toasts.Clear();
 			Log.Clear();
@@ -84,7 +87,7 @@ namespace AndroidHost
 		}
 
 		/// <summary>Types text into a text field, replacing what it held.</summary>
-		public static void Type(string idName, string text) => ((TextView)Get(idName)).Text = text;
+		public static void Type(string idName, string text) => ((TextView)Get(idName)).Type(text);
 
 		/// <summary>Presses the keyboard's action key (search, done) in a text field.</summary>
 		public static void Submit(string idName) { var t = (TextView)Get(idName); t.OnEditorAction(t.ImeOptions); }

@@ -16,7 +16,8 @@ namespace Android.Widget
 {
 	public class TextView : View
 	{
-		string text = "";
+		string text = "", error;
+		bool errorChanged;
 
 		public TextView(Context context, IAttributeSet attrs = null) : base(context, attrs) { }
 		public TextView(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
@@ -37,7 +38,7 @@ namespace Android.Widget
 		}
 
 		public string Hint { get; set; }
-		public string Error { get; set; }
+		public string Error { get => error; set { error = value; errorChanged = true; } }
 		public Typeface Typeface { get; private set; }
 		public PaintFlags PaintFlags { get; set; }
 		public GravityFlags Gravity { get; set; }
@@ -49,6 +50,14 @@ namespace Android.Widget
 		public event EventHandler<EditorActionEventArgs> EditorAction;
 
 		private protected virtual void OnTextChanged(string value) { }
+
+		/// <summary>Keys typed replace the text; an error that the change did not set again is reset, as Android hides it.</summary>
+		internal void Type(string value)
+		{
+			errorChanged = false;
+			Text = value;
+			if (!errorChanged) Error = null;
+		}
 
 		public void SetText(string text, BufferType type) => Text = text;
 		public void SetTextColor(Color color) { }
