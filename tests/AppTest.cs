@@ -53,7 +53,7 @@ namespace lanlaVo.Tests
 		}
 
 		protected void SignIn(string user = "host", string password = "host1234", string corporate = "demo") =>
-			Run("type input_corporate_code " + corporate, "type input_username " + user, "type input_password " + password, "tap action_login");
+			Run("type input_corporate " + corporate, "type input_username " + user, "type input_password " + password, "tap action_login");
 
 		/// <summary>Unix seconds of that hour tomorrow, the restaurant's time.</summary>
 		protected static long Tomorrow(int hour) => Env.State.Unix(Env.State.Local(Env.State.Now).Date.AddDays(1).AddHours(hour));

@@ -13,6 +13,8 @@ namespace lanlaVo.Tests
 		public void J1_SignIn()
 		{
 			See("== LoginActivity");
+			Run("tap action_login");
+			See("input_corporate EditText (Corporate code) error=\"Please enter the corporate.\"");
 			int sessions = Env.State.Sessions.Count;
 			SignIn();
 			See("== DashboardActivity");
@@ -31,17 +33,17 @@ namespace lanlaVo.Tests
 		[Fact]
 		public void J3_ForgotPassword()
 		{
-			Run("tap action_forget_password", "type input_email host", "tap action_submit");
+			Run("tap action_forget_password", "type input_username host", "tap action_submit");
 			See("A message to reset your password has been sent to host.");
 		}
 
 		[Fact]
 		public void J4_SignUpARestaurant()
 		{
-			Run("tap action_sign_up", "type input_firstname Ada", "type input_lastname Lee", "type input_phone 61112222",
+			Run("tap action_sign_up", "type input_firstname Ada", "type input_lastname Lee", "type input_contact_phone 61112222",
 				"type input_email ada.j4@example.com", "type input_email_confirm ada.j4@example.com", "tap first_next_btn",
 				"type input_restaurant_name Ada's", "tap second_next_btn", "type input_username ada.j4@example.com",
-				"type input_password secret1", "type input_password_confirm secret1", "tap input_agree", "tap action_submit");
+				"type input_password secret1", "type input_confirm_password secret1", "tap input_agree", "tap action_submit");
 			See("== VerifySmsActivity");
 			See("Enter the verification code sent to ada.j4@example.com");
 			Assert.Contains(Env.State.Restaurants, r => r.Name == "Ada's");

@@ -133,6 +133,7 @@ namespace lanlaVo.Droid
 			public const int child_count_val = 0x7F080027;
 			public const int child_count_wrapper = 0x7F080086;
 			public const int children_count_wrapper = 0x7F080028;
+			public const int code_wrapper = 0x7F0802BE;
 			public const int collapsing_bar_wrapper = 0x7F080029;
 			public const int confirm_code_val = 0x7F08002A;
 			public const int confirm_code_wrapper = 0x7F08002B;
@@ -185,7 +186,9 @@ namespace lanlaVo.Droid
 			public const int input_code2 = 0x7F0800C1;
 			public const int input_code3 = 0x7F0800C2;
 			public const int input_code4 = 0x7F0800C3;
-			public const int input_corporate_code = 0x7F0800C4;
+			public const int input_confirm_password = 0x7F0800C7;
+			public const int input_contact_phone = 0x7F0802BF;
+			public const int input_corporate = 0x7F0800C4;
 			public const int input_display_wrapper = 0x7F080057;
 			public const int input_email = 0x7F080058;
 			public const int input_email_confirm = 0x7F080059;
@@ -197,7 +200,6 @@ namespace lanlaVo.Droid
 			public const int input_number = 0x7F08005E;
 			public const int input_party_name = 0x7F08005F;
 			public const int input_password = 0x7F0800C6;
-			public const int input_password_confirm = 0x7F0800C7;
 			public const int input_phone = 0x7F080060;
 			public const int input_postfix = 0x7F080061;
 			public const int input_restaurant_name = 0x7F0800C8;

@@ -206,7 +206,7 @@ help, quit
 			switch (view)
 			{
 				case CompoundButton c: return (c.Checked ? " [x]" : " [ ]") + Quote(c.Text);
-				case TextView t: return t.Text != "" ? Quote(t.Text) + Quote(t.Error, " error=") : t.Hint != null ? $" ({t.Hint})" : null;
+				case TextView t: return t.Text == "" && t.Hint == null && t.Error == null ? null : (t.Text != "" ? Quote(t.Text) : t.Hint != null ? $" ({t.Hint})" : "") + Quote(t.Error, " error=");
 				case AbsSpinner s: return $" selected={s.SelectedItemPosition}";
 				case AdapterView a: return $" {a.Adapter?.Count ?? 0} rows";
 				case Android.Support.V7.Widget.Toolbar bar: return Quote(bar.Title);
