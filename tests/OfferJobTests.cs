@@ -52,6 +52,8 @@ namespace lanlaVo.Tests
 			Run("tap listview " + Row("41%"), "tap action_approve", "tap action_approve", "answer welcome1");
 			See("toast: The offer is published.");
 			Assert.Equal(1, b.Status);
+			Run("back", "menu Promotions");
+			See("\"41%\"\n    status_img MvxImageView vtext_published");
 		}
 
 		[Fact]

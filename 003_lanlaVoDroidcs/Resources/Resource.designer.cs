@@ -78,6 +78,9 @@ namespace lanlaVo.Droid
 			public const int rounded_rectangle_white = 0x7F070016;
 			public const int rsvn_cancel_pressed = 0x7F070017;
 			public const int rsvn_confirm_pressed = 0x7F070018;
+			public const int vtext_pending = 0x7F07001A;
+			public const int vtext_published = 0x7F07001B;
+			public const int vtext_rejected = 0x7F07001C;
 			public const int web = 0x7F070019;
 		}
 		public partial class Id
@@ -262,6 +265,7 @@ namespace lanlaVo.Droid
 			public const int source_channel_text = 0x7F080093;
 			public const int specific_time_wrapper = 0x7F080094;
 			public const int spinner = 0x7F08022E;
+			public const int status_img = 0x7F0802C1;
 			public const int table_item_wrapper = 0x7F080095;
 			public const int table_wrapper = 0x7F080096;
 			public const int tel_val = 0x7F080097;

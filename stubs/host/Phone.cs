@@ -208,6 +208,7 @@ help, quit
 				case CompoundButton c: return (c.Checked ? " [x]" : " [ ]") + Quote(c.Text);
 				case TextView t: return t.Text == "" && t.Hint == null && t.Error == null ? null : (t.Text != "" ? Quote(t.Text) : t.Hint != null ? $" ({t.Hint})" : "") + Quote(t.Error, " error=");
 				case AbsSpinner s: return $" selected={s.SelectedItemPosition}";
+				case ImageView i when i.Image is int drawable && drawable != 0: return " " + i.Resources.GetResourceEntryName(drawable);
 				case AdapterView a: return $" {a.Adapter?.Count ?? 0} rows";
 				case Android.Support.V7.Widget.Toolbar bar: return Quote(bar.Title);
 				case CompactCalendarView calendar: return $" {calendar.CurrentDate:yyyy-MM-dd}";

@@ -112,6 +112,7 @@ namespace Android.Content.Res
 		public int GetInteger(int id) => int.Parse(ResourceTable.Value(id), CultureInfo.InvariantCulture);
 		public Drawable GetDrawable(int id) => new Drawable { ResourceId = id };
 		public int GetIdentifier(string name, string defType, string defPackage) => ResourceTable.Id(defType, name);
+		public string GetResourceEntryName(int resid) => ResourceTable.Name(resid).name ?? throw new NotFoundException($"Resource 0x{resid:X8} has no name");
 
 		public class Theme : Java.Lang.Object { }
 
