@@ -198,6 +198,7 @@ namespace lanlaVo.Droid
 			public const int input_firstname = 0x7F08005A;
 			public const int input_lastname = 0x7F08005B;
 			public const int input_max_cover = 0x7F0800C5;
+			public const int input_no_end_date = 0x7F0802C0;
 			public const int input_no_phone_number = 0x7F08005C;
 			public const int input_note = 0x7F08005D;
 			public const int input_number = 0x7F08005E;
