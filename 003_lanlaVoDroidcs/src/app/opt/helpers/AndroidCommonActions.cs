@@ -1,8 +1,11 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
+using Android.Support.V4.App;
+using DialogFragment = Android.Support.V4.App.DialogFragment;
 using Android.Util;
 using System.Net.Http;
 using MvvmCross.Core.ViewModels;
@@ -26,7 +29,15 @@ namespace lanlaVo.Droid.cs.app.opt.helpers
 
         public override string GetDeviceType() => "android";
 
-        public override void CloseCurrentPage() => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity?.Finish();
+        /// <summary>
+        /// Closes what the user has on top: the top activity's open dialog fragment, else the activity.
+        /// </summary>
+        public override void CloseCurrentPage()
+        {
+            Activity activity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            DialogFragment dialog = (activity as FragmentActivity)?.SupportFragmentManager.Fragments.OfType<DialogFragment>().LastOrDefault(f => f.Dialog?.IsShowing == true);
+            if (dialog != null) dialog.Dismiss(); else activity?.Finish();
+        }
 
         public override string GetVersionName() => Package.VersionName;
 
