@@ -78,6 +78,9 @@ namespace lanlaVo.Droid
 			public const int rounded_rectangle_white = 0x7F070016;
 			public const int rsvn_cancel_pressed = 0x7F070017;
 			public const int rsvn_confirm_pressed = 0x7F070018;
+			public const int vtext_pending = 0x7F07001A;
+			public const int vtext_published = 0x7F07001B;
+			public const int vtext_rejected = 0x7F07001C;
 			public const int web = 0x7F070019;
 		}
 		public partial class Id
@@ -133,6 +136,7 @@ namespace lanlaVo.Droid
 			public const int child_count_val = 0x7F080027;
 			public const int child_count_wrapper = 0x7F080086;
 			public const int children_count_wrapper = 0x7F080028;
+			public const int code_wrapper = 0x7F0802BE;
 			public const int collapsing_bar_wrapper = 0x7F080029;
 			public const int confirm_code_val = 0x7F08002A;
 			public const int confirm_code_wrapper = 0x7F08002B;
@@ -185,19 +189,21 @@ namespace lanlaVo.Droid
 			public const int input_code2 = 0x7F0800C1;
 			public const int input_code3 = 0x7F0800C2;
 			public const int input_code4 = 0x7F0800C3;
-			public const int input_corporate_code = 0x7F0800C4;
+			public const int input_confirm_password = 0x7F0800C7;
+			public const int input_contact_phone = 0x7F0802BF;
+			public const int input_corporate = 0x7F0800C4;
 			public const int input_display_wrapper = 0x7F080057;
 			public const int input_email = 0x7F080058;
 			public const int input_email_confirm = 0x7F080059;
 			public const int input_firstname = 0x7F08005A;
 			public const int input_lastname = 0x7F08005B;
 			public const int input_max_cover = 0x7F0800C5;
+			public const int input_no_end_date = 0x7F0802C0;
 			public const int input_no_phone_number = 0x7F08005C;
 			public const int input_note = 0x7F08005D;
 			public const int input_number = 0x7F08005E;
 			public const int input_party_name = 0x7F08005F;
 			public const int input_password = 0x7F0800C6;
-			public const int input_password_confirm = 0x7F0800C7;
 			public const int input_phone = 0x7F080060;
 			public const int input_postfix = 0x7F080061;
 			public const int input_restaurant_name = 0x7F0800C8;
@@ -260,6 +266,7 @@ namespace lanlaVo.Droid
 			public const int source_channel_text = 0x7F080093;
 			public const int specific_time_wrapper = 0x7F080094;
 			public const int spinner = 0x7F08022E;
+			public const int status_img = 0x7F0802C1;
 			public const int table_item_wrapper = 0x7F080095;
 			public const int table_wrapper = 0x7F080096;
 			public const int tel_val = 0x7F080097;
