@@ -17,8 +17,8 @@ namespace lanlaVo.cs.app.opt.datetime
             {
                 double t = 8.00;
                 var data = Mvx.Resolve<IConfigManager>().Get("timezone");
-                // A failed TryParse leaves t set to 0, not 8.
-                if (data != null) double.TryParse(data.GetValue().ToString(), out t);
+                // A failed TryParse sets t to 0, so the default of 8 is restored.
+                if (data != null && !double.TryParse(data.GetValue().ToString(), out t)) t = 8.00;
                 return t;
             }
         }
