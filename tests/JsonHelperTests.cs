@@ -40,5 +40,21 @@ namespace lanlaVo.Tests
 			Assert.Empty(JsonHelper.getJSONArray(json, "o"));
 			Assert.Empty(JsonHelper.getJSONArray(json, "missing"));
 		}
+
+		// The server writes numbers with a point, whatever the phone's locale.
+		[Fact]
+		public void ReadsDecimalTextTheSameWhereCommaIsTheDecimalMark()
+		{
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(5.5, JsonHelper.getDouble(JObject.Parse("{\"tz\":\"5.5\"}"), "tz", 8d));
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
 	}
 }

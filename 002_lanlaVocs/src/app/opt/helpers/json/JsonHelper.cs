@@ -83,9 +83,9 @@ namespace lanlaVo.cs.app.opt.helpers.json
 				if(obj != null) {
 					String tmp = (String) (JToken) obj;
 					if(!String.IsNullOrEmpty (tmp)) {
-						// Double.Parse uses the current culture, so "1.5" may fail or parse
-						// differently where comma is the decimal mark.
-						val = Double.Parse (tmp);
+						// Double.Parse uses the invariant culture, so "1.5" parses the same
+						// where comma is the decimal mark.
+						val = Double.Parse (tmp, System.Globalization.CultureInfo.InvariantCulture);
 					}
 				}
 			} catch(Exception e) {
