@@ -36,8 +36,8 @@ namespace lanlaVo.cs.app.opt.models.messaging
         public static YesNoListMsgItem MakeModel(JObject json)
         {
             // The keys bgcolor, color and title must be present, because a missing key gives a
-            // null token and ToString then throws. The value read from color is not used; both
-            // colour codes come from bgcolor.
+            // null token and ToString then throws. The value read from color is the text colour
+            // of this item; sub items take both colour codes from bgcolor.
             string bg_color = json["bgcolor"].ToString();
             string color = json["color"].ToString();
             string title = json["title"].ToString();
@@ -74,7 +74,7 @@ namespace lanlaVo.cs.app.opt.models.messaging
             }
 
             model.BgColorCode = bg_color;
-            model.TextColorCode = bg_color;
+            model.TextColorCode = color;
             model.Title = title;
             return model;
         }
