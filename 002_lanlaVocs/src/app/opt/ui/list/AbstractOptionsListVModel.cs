@@ -57,16 +57,16 @@ namespace lanlaVo.cs.app.opt.ui.list
         public override void ViewDisappearing()
         {
             base.ViewDisappearing();
-            // Leaving the view while the completion source is still pending completes it, so
-            // awaiting callers do not hang.
-            if (CloseCompletionSource != null && !CloseCompletionSource.Task.IsCompleted)
-            {
-                CloseCompletionSource.TrySetResult(false);
-            }
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
+            // Finishing the view while the completion source is still pending completes it with
+            // the default result, so awaiting callers do not hang.
+            if (viewFinishing && CloseCompletionSource != null && !CloseCompletionSource.Task.IsCompleted)
+            {
+                CloseCompletionSource.TrySetResult(default(TResult));
+            }
             base.ViewDestroy(viewFinishing);
         }
         #endregion
