@@ -35,6 +35,7 @@ namespace lanlaVo.Tests
 			var (kind, json) = Handle("");
 			Assert.Equal(("success", 0), (kind, json.Count));
 			Assert.Equal(("error", (JObject)null), Handle("{\"result\":\"success\"}", HttpStatusCode.InternalServerError));
+			Assert.Equal(("error", (JObject)null), Handle("<html>proxy</html>"));
 			(kind, json) = Handle("{\"result\":\"error\",\"errors\":{\"lastname\":{\"count\":1,\"errors\":{\"empty\":{\"msg\":\"m\",\"type\":1}}}}}");
 			Assert.Equal("error", kind);
 			Assert.Equal("m", (string)json["lastname"]["errors"]["empty"]["msg"]);

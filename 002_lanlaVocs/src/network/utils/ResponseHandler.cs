@@ -144,7 +144,16 @@ namespace lanlaVo.cs.network.utils
                 {
                     // The body must be a JSON object; JObject.Parse throws on an array or invalid
                     // text.
-                    d = JObject.Parse(response_txt);
+                    try
+                    {
+                        d = JObject.Parse(response_txt);
+                    }
+                    catch (Newtonsoft.Json.JsonReaderException)
+                    {
+                        handler.onError(view_model, client, response, null, response_txt);
+                        handler.onComplete(view_model, client, response);
+                        return;
+                    }
                     if (d["result"] != null)
                     {
                         string result = d["result"].ToString();
