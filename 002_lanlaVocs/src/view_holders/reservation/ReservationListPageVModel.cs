@@ -227,6 +227,7 @@ namespace lanlaVo.cs.view_holders.reservation
 
         public ReservationListPageVModel(IMvxNavigationService navigationService, bool is_tentative = false): base(navigationService)
         {
+            this.IsTentativeList = is_tentative;
         }
 
         public ReservationListPageVModel(IMvxNavigationService navigationService, Table table, bool is_tentative = false) : base(navigationService)
