@@ -16,11 +16,11 @@ namespace lanlaVo.cs.view_models.auth
         {
             // These two constructors give the page its own fresh parent, so such a page shares no
             // data with other pages. Only the (id, parent) constructor joins an existing form.
-            Parent = new SignUpVModel(NavigationService);
+            Parent = _ownParent = new SignUpVModel(NavigationService);
         }
         public SignUpFormPartBaseVModel() : base(MvvmCross.Platform.Mvx.Resolve<IMvxNavigationService>())
         {
-            Parent = new SignUpVModel(MvvmCross.Platform.Mvx.Resolve<IMvxNavigationService>());
+            Parent = _ownParent = new SignUpVModel(MvvmCross.Platform.Mvx.Resolve<IMvxNavigationService>());
         }
         public SignUpFormPartBaseVModel(string id, SignUpVModel parent) : base(MvvmCross.Platform.Mvx.Resolve<IMvxNavigationService>())
         {
@@ -35,6 +35,8 @@ namespace lanlaVo.cs.view_models.auth
         /// or after ViewDestroy, Parent returns null.
         /// </summary>
         private WeakReference<SignUpVModel> _vm { get; set; }
+        // A fresh parent created by the page itself is also held strongly here, as nothing else owns it.
+        private SignUpVModel _ownParent;
         public SignUpVModel Parent
         {
             get
