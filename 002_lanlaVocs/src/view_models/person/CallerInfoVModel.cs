@@ -339,7 +339,7 @@ namespace lanlaVo.cs.view_models.person
 
                     // Without client_info, only the counters are updated and the guest and
                     // reservations stay as they were.
-                    if( json["client_info"] != null )
+                    if( json["client_info"] is JObject )
                     {
                         JObject client_info = json["client_info"] as JObject;
                         this.Guest = NormalGuest.makeModel(client_info);
