@@ -378,12 +378,17 @@ namespace lanlaVo.cs.view_models.promotion
         }
 
         /// <summary>
-        /// Clears the steps and drops them. Afterwards the step-dependent getters see an empty
+        /// When the view is finishing, clears the steps and drops them. Afterwards the step-dependent getters see an empty
         /// list, and Save skips the approval fields because ConfirmVModel is null.
         /// </summary>
         public override void ViewDestroy(bool viewFinishing = true)
         {
             base.ViewDestroy(viewFinishing);
+
+            if (!viewFinishing)
+            {
+                return;
+            }
 
             Items.Clear();
             DateRangeVModel = null;
