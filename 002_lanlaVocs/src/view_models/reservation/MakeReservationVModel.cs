@@ -772,13 +772,13 @@ namespace lanlaVo.cs.view_models.reservation
                             }
 
                             string fetched_guest_tel = string.Empty;
-                            if(!string.IsNullOrEmpty(fetched_guest.Tel))
+                            if(fetched_guest != null && !string.IsNullOrEmpty(fetched_guest.Tel))
                             {
                                 fetched_guest_tel = fetched_guest.Tel;
                             }
 
                             
-                            if(blank_info)
+                            if(blank_info && fetched_guest != null)
                             {
                                 // The fetched guest replaces the current one only when none is
                                 // loaded yet or its number differs from the loaded guest's, so a
