@@ -57,8 +57,10 @@ namespace lanlaVo.cs.view_models.reservation
             int order = lanlaVo.cs.app.opt.helpers.json.JsonHelper.getInt(data, "order", 0);
             string file = lanlaVo.cs.app.opt.helpers.json.JsonHelper.getString(data, "file_path", string.Empty);
             // The flag is read from "is_restaurant_preference", not from the IS_RESTAURANT_PREF
-            // key, and it defaults to true when absent. GroupId is never set here.
+            // key, and it defaults to true when absent. GroupId is read from the GROUP_ID key.
             bool irp = lanlaVo.cs.app.opt.helpers.json.JsonHelper.getBoolean(data, "is_restaurant_preference", true);
+            int groupId = lanlaVo.cs.app.opt.helpers.json.JsonHelper.getInt(data, "group_id", 0);
+            rt.GroupId = groupId;
             rt.Name = name;
             rt.Value = val;
             rt.Color = color;
