@@ -34,6 +34,7 @@ namespace lanlaVo.cs.view_models.restaurant
 			get{ return _checkout_time; }
 			set { 
 				_checkout_time = value; RaisePropertyChanged(() => CheckoutTime); 
+				RaisePropertyChanged(() => CheckoutTimeHr); RaisePropertyChanged(() => CheckoutTimeMin);
 			}
 		}
 
