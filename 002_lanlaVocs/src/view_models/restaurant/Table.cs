@@ -105,10 +105,10 @@ namespace lanlaVo.cs.view_models.restaurant
             // Reservations is already empty after construction, so this clear has no effect here.
             new_tb.Reservations.Clear();
 
-            if (json["reservations"] != null)
+            if (json["reservations"] is JArray)
             {
-                // The cast assumes "reservations" is an array; any other token type makes the loop
-                // fail with a null reference.
+                // Only an array token is read; any other token type, including a JSON null,
+                // leaves the list empty.
                 foreach (JToken jtoken in json["reservations"] as JArray)
                 {
                     Reservation new_rsvn = Reservation.makeReservationModel(jtoken as JObject);
