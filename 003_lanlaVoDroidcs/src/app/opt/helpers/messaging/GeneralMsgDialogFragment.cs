@@ -205,9 +205,13 @@ namespace lanlaVo.Droid.cs.app.opt.helpers.messaging
             // All action fragments go into one transaction, committed once after the loop.
             var t = ChildFragmentManager.BeginTransaction();
 
-            foreach (AndroidDialogActionItem item in ACTION_ITEMS)
+            // A recreated dialog gets its action fragments back from the child manager.
+            if (savedInstanceState == null)
             {
-                addActionItem(t, item);
+                foreach (AndroidDialogActionItem item in ACTION_ITEMS)
+                {
+                    addActionItem(t, item);
+                }
             }
 
             // With custom actions, OK and close are hidden. Picking an action only reports it; the
