@@ -218,6 +218,7 @@ namespace Android.Support.V4.App
 
 		public void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
 		public void Dismiss() => Dialog?.Dismiss();
+		public void DismissAllowingStateLoss() => Dismiss();
 
 		public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 		public virtual void OnDismiss(IDialogInterface dialog) => FragmentManager?.BeginTransaction().Remove(this).Commit();

@@ -99,6 +99,13 @@ namespace lanlaVo.Droid.cs.app.opt.helpers.messaging
         {
             base.OnCreate(savedInstanceState);
 
+            // Recreated by the system without a view model: there is nothing to show, so close.
+            if (VM == null)
+            {
+                DismissAllowingStateLoss();
+                return;
+            }
+
             // The view model drives the busy state and closing through these hooks, so they must
             // be set before any binding can fire.
             VM.SetAsLoading = SetAsLoading;
@@ -115,6 +122,11 @@ namespace lanlaVo.Droid.cs.app.opt.helpers.messaging
             this.Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
 
             View view = base.OnCreateView(inflater, container, savedInstanceState);
+
+            if (VM == null)
+            {
+                return view;
+            }
 
             mView = this.BindingInflate(LayoutId, container, attachToRoot: false);
 
@@ -214,7 +226,7 @@ namespace lanlaVo.Droid.cs.app.opt.helpers.messaging
             base.OnDismiss(dialog);
 
             // Closing without a choice counts as No, so the caller always gets an answer.
-            if (!VM.ChoiceChosen)
+            if (VM != null && !VM.ChoiceChosen)
             {
                 CallBackHandler?.Invoke(VM.GetName(), VM, YesNoChoice.No);
             }
