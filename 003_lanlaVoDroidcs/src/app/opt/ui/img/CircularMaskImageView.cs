@@ -45,8 +45,11 @@ namespace lanlaVo.Droid.cs.app.opt.ui.img
 
         private void Setup()
         {
-            mShader = new BitmapShader(mBitmap, Shader.TileMode.Clamp, Shader.TileMode.Clamp);
-            mPaint.SetShader(mShader);
+            if (mBitmap != null)
+            {
+                mShader = new BitmapShader(mBitmap, Shader.TileMode.Clamp, Shader.TileMode.Clamp);
+                mPaint.SetShader(mShader);
+            }
 
             // Allow for onDraw calls to this view group
             SetWillNotDraw(false);
