@@ -1,4 +1,4 @@
-// Stands in for the Android.Runtime types (Mono.Android) the app names: registration attributes, handle ownership, the peer interface.
+// Stands in for the Android.Runtime types (Mono.Android) the app names: registration attributes, handle ownership, the peer interface, the Java list.
 using System;
 
 namespace Android.Runtime
@@ -16,6 +16,9 @@ namespace Android.Runtime
 
 	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
 	public sealed class GeneratedEnumAttribute : Attribute { }
+
+	/// <summary>A list handed to Java methods that fill it, such as Parcel.ReadTypedList; here kept in memory.</summary>
+	public class JavaList<T> : System.Collections.Generic.List<T> { }
 
 	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
 

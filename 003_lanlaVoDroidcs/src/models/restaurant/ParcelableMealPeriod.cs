@@ -45,14 +45,14 @@ namespace lanlaVo.Droid.cs.models.restaurant
             ITEM.Name = parcel.ReadString();
             ITEM.WorkDate = parcel.ReadString();
 
-            var time_slots_parcel = new List<ParcelableRsvnTimeSlot>();
+            var time_slots_parcel = new Android.Runtime.JavaList<ParcelableRsvnTimeSlot>();
             var time_slots = new List<RsvnTimeslot>();
 
             // Each entry is rebuilt by ParcelableRsvnTimeSlot through its creator. An empty
             // written list gives an empty Timeslots list.
             parcel.ReadTypedList(time_slots_parcel, new ParcelableRsvnTimeSlotCreator());
 
-            foreach (var time_slot in time_slots_parcel)
+            foreach (ParcelableRsvnTimeSlot time_slot in time_slots_parcel)
             {
                 time_slots.Add(time_slot.ITEM);
             }
