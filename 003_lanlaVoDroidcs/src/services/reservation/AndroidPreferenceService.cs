@@ -55,9 +55,23 @@ namespace lanlaVo.Droid.cs.services.reservation
                 // Every load is chained onto the same task field; the async lambda returns at its
                 // first await, so downloads are not serialised.
                 _Task.ContinueWith(async result => {
-                    Bitmap img = await this.ImageCache.RequestImage(url);
+                    Bitmap img = null;
+                    try
+                    {
+                        img = await this.ImageCache.RequestImage(url);
+                    }
+                    catch (Exception)
+                    {
+                    }
 
-                    _cache[url] = img;
+                    if (img == null)
+                    {
+                        _cache.Remove(url);
+                    }
+                    else
+                    {
+                        _cache[url] = img;
+                    }
 
                     WaitingListener?.Invoke(this, new WaitingEvent<Bitmap>()
                     {
