@@ -60,6 +60,7 @@ namespace lanlaVo.Droid.cs.services.utils.print
             {
                 InputStream input = null;
                 OutputStream output = null;
+                bool failed = false;
                 try
                 {
                     input = new FileInputStream(mFile);
@@ -77,10 +78,12 @@ namespace lanlaVo.Droid.cs.services.utils.print
                 }
                 catch (FileNotFoundException ee)
                 {
+                    failed = true;
                     callback.OnWriteFailed(ee.ToString());
                 }
                 catch (Exception e)
                 {
+                    failed = true;
                     callback.OnWriteFailed(e.ToString());
                 }
                 finally
@@ -94,13 +97,19 @@ namespace lanlaVo.Droid.cs.services.utils.print
                     }
                     catch (IOException e)
                     {
-                        callback.OnWriteFailed(e.ToString());
+                        if (!failed)
+                        {
+                            callback.OnWriteFailed(e.ToString());
+                        }
+                        failed = true;
                     }
                 }
 
-                // Reached after the catch blocks as well, so a failed write is also reported as
-                // finished for all pages.
-                callback.OnWriteFinished(new PageRange[] { PageRange.AllPages });
+                // Reported as finished for all pages only when no step above failed.
+                if (!failed)
+                {
+                    callback.OnWriteFinished(new PageRange[] { PageRange.AllPages });
+                }
             }
         }
 
