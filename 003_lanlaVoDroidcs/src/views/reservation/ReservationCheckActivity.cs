@@ -127,9 +127,9 @@ namespace lanlaVo.Droid.cs.views.reservation
         {
             base.OnPostCreate(savedInstanceState);
 
-            FragmentTransaction ft = this.SupportFragmentManager.BeginTransaction();
+            Android.Support.V4.App.FragmentTransaction ft = this.SupportFragmentManager.BeginTransaction();
             ReservationConfirmFragment confirm_fragment = ReservationConfirmFragment.NewInstance(ViewModel.ConfirmVModel, ViewModel.InitGuestCount, ViewModel.InitChildCount);
-            ft.Add(Resource.Id.fragment_container, confirm_fragment);
+            ft.Replace(Resource.Id.fragment_container, confirm_fragment);
             ft.Commit();
         }
         #endregion ///Fragments
