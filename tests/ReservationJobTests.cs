@@ -42,6 +42,10 @@ namespace lanlaVo.Tests
 			Run("tap menu_display_cancelled");
 			Row("Mr. GoneJ10");
 			Assert.Equal("1", DbHelper.GetConfigValue(IConfigManager.DISPLAY_CANCELLED_RSVNS));
+			// A keyword searched from a day's tab opens the search tab.
+			Run("tap global_search", "type search_src_text ListJ10", "submit search_src_text");
+			See("#3 - TextView \"ListJ10\"");
+			Row("Mr. ListJ10");
 		}
 
 		[Fact]

@@ -346,12 +346,11 @@ namespace lanlaVo.Droid.cs.views.reservation
             {
                 if (args.ActionId == ImeAction.Search)
                 {
-                    // Search by keyword runs only when the tab selected is the one just past the
-                    // three fixed tabs. With no search tab that index equals Count, otherwise it
-                    // is the search tab at Count - 1.
+                    // Search by keyword runs from any tab while there is no search tab yet;
+                    // otherwise only when the search tab at Count - 1 is selected.
                     int today_n_tmrw = search_page_tab == null ? Adapter.Count : Adapter.Count - 1;
                     int current = tab_layout.SelectedTabPosition;
-                    if (current == today_n_tmrw)
+                    if (search_page_tab == null || current == today_n_tmrw)
                     {
                         SearchByQuery(SelectedDate, KeywordText);
                     }
