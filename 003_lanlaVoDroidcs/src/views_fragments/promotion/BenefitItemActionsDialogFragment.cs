@@ -15,6 +15,10 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
     /// </summary>
     public class BenefitItemActionsDialogFragment : DialogFragmentWithoutTitle
     {
+        public BenefitItemActionsDialogFragment()
+        {
+        }
+
         public BenefitItemActionsDialogFragment(BenefitItemActionsVModel model)
         {
             ViewModel = model;
