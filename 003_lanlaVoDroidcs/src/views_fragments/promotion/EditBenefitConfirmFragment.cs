@@ -44,15 +44,20 @@ namespace lanlaVo.Droid.cs.views_fragments.promotion
             View v = base.OnCreateView(inflater, container, savedInstanceState);
 
             // The listener is attached before the child is created so no password event is missed;
-            // every view creation adds one more subscription.
+            // only one subscription is kept across view creations.
+            ViewModel.PwdVerifyVModel.EventListener -= ViewModel.PwdVerifyListener;
             ViewModel.PwdVerifyVModel.EventListener += ViewModel.PwdVerifyListener;
 
-            FragmentTransaction ft = ChildFragmentManager.BeginTransaction();
-            pwd_verify_fragment = PwdVerifyFragment.NewInstacne(ViewModel.PwdVerifyVModel);
-            // The password fragment is placed inside this page's layout rather than shown as a
-            // separate dialog.
-            ft.Add(Resource.Id.layout_id, pwd_verify_fragment, TAG_PWD_VERIFY_DIALOG);
-            ft.Commit();
+            pwd_verify_fragment = ChildFragmentManager.FindFragmentByTag(TAG_PWD_VERIFY_DIALOG) as PwdVerifyFragment;
+            if (pwd_verify_fragment == null)
+            {
+                FragmentTransaction ft = ChildFragmentManager.BeginTransaction();
+                pwd_verify_fragment = PwdVerifyFragment.NewInstacne(ViewModel.PwdVerifyVModel);
+                // The password fragment is placed inside this page's layout rather than shown as a
+                // separate dialog.
+                ft.Add(Resource.Id.layout_id, pwd_verify_fragment, TAG_PWD_VERIFY_DIALOG);
+                ft.Commit();
+            }
 
             return v;
         }
