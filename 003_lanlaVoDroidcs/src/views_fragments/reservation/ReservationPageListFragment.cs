@@ -139,9 +139,9 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
             base.OnCreate(savedInstanceState);
             if (this.Arguments != null)
             {
-                // Only the presence of the key matters here; even init_to_load false makes the
-                // page wait to load once its view exists.
-                if (this.Arguments.ContainsKey(ARG_INIT_TO_LOAD))
+                // init_to_load true makes the page wait to load once its view exists; otherwise
+                // loading waits until the page becomes visible.
+                if (this.Arguments.GetBoolean(ARG_INIT_TO_LOAD))
                 {
                     this.load_waiting = true;
                 }
