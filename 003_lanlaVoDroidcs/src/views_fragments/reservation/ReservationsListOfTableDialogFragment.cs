@@ -36,12 +36,16 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
             this.title.Text = TextHelper.GetDisplayText("title_rsvns_of_table", "", "", this.ViewModel.Table.Name);
             this.wrapper.SetBackgroundColor(this.Resources.GetColor(2131034277));
 
-            FragmentTransaction ft = this.ChildFragmentManager.BeginTransaction();
-            // Table mode always loads as soon as its view exists, since a dialog is not swiped
-            // like a pager page.
-            this.fragment = ReservationPageListFragment.NewInstance(this.ViewModel.Table);
-            ft.Add(2131231421, this.fragment, DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT);
-            ft.Commit();
+            this.fragment = this.ChildFragmentManager.FindFragmentByTag(DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT) as ReservationPageListFragment;
+            if (this.fragment == null)
+            {
+                FragmentTransaction ft = this.ChildFragmentManager.BeginTransaction();
+                // Table mode always loads as soon as its view exists, since a dialog is not swiped
+                // like a pager page.
+                this.fragment = ReservationPageListFragment.NewInstance(this.ViewModel.Table);
+                ft.Add(2131231421, this.fragment, DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT);
+                ft.Commit();
+            }
             return view;
         }
 
