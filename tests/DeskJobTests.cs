@@ -11,7 +11,8 @@ namespace lanlaVo.Tests
 		{
 			SignIn();
 			int before = Env.State.Rsvns.Count;
-			Run("tap action_add", "tap date_selector_wrapper", "date " + Env.State.Day(Tomorrow(12)), "tap period_items 4", "pick spinner 1",
+			Run("tap action_add", "tap date_selector_wrapper", "date " + Env.State.Day(Tomorrow(12)), "tap period_items 4",
+				"tap time_selector_wrapper", "tap period_items:1 2", "tap time_selector_wrapper", "tap period_items 4", "pick spinner 1",
 				"type input_lastname MakeJ12", "type input_phone 91234567", "tap selected_table_info", "tap listview 1", "tap action_reserve");
 			See("== ReservationCheckActivity");
 			Run("tap action_reserve");

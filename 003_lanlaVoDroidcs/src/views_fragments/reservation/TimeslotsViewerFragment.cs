@@ -321,7 +321,7 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
 
         /// <summary>
         /// Removes all period fragments at once and runs the removal immediately, so that new
-        /// fragments added afterwards do not interleave with it. The dictionary entries are kept.
+        /// fragments added afterwards do not interleave with it. The dictionary entries are cleared too.
         /// </summary>
         private void clearFragments()
         {
@@ -334,6 +334,7 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
                 }
                 transaction.Commit();
                 ChildFragmentManager.ExecutePendingTransactions();
+                fragments.Clear();
                 timeslots_wrapper.RemoveAllViews();
             }
         }
@@ -600,7 +601,8 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
                 }
                 cnt++;
             }
-            // This clears the visible check but leaves selected_position unchanged.
+            // This updates the visible check and selected_position together.
+            selected_position = position;
             gridview.SetItemChecked(position, true);
             gridview.SetSelection(position);
         }
