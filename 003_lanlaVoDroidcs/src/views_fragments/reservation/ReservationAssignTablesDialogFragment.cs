@@ -36,14 +36,18 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
 
             this.title.Text = TextHelper.GetDisplayText("action_assign_table");
 
-            FragmentTransaction ft = this.ChildFragmentManager.BeginTransaction();
-            // The child fragment shares the assign-tables view model owned by this dialog's view
-            // model, so ViewModel must already be set by ShowViewModel before the view is created.
-            this.fragment = TableStatusFragment<ReservationAssignTablesVModel>.NewInstance(this.ViewModel.AssignTablesVModel);
-            // Added under the content-fragment tag so the title wrapper from the base class can
-            // find its content by that tag.
-            ft.Add(2131231421, this.fragment, DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT);
-            ft.Commit();
+            this.fragment = this.ChildFragmentManager.FindFragmentByTag(DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT) as TableStatusFragment<ReservationAssignTablesVModel>;
+            if (this.fragment == null)
+            {
+                FragmentTransaction ft = this.ChildFragmentManager.BeginTransaction();
+                // The child fragment shares the assign-tables view model owned by this dialog's view
+                // model, so ViewModel must already be set by ShowViewModel before the view is created.
+                this.fragment = TableStatusFragment<ReservationAssignTablesVModel>.NewInstance(this.ViewModel.AssignTablesVModel);
+                // Added under the content-fragment tag so the title wrapper from the base class can
+                // find its content by that tag.
+                ft.Add(2131231421, this.fragment, DialogFragmentWithoutTitle.TAG_CONTENT_FRAGMENT);
+                ft.Commit();
+            }
             return view;
         }
 
