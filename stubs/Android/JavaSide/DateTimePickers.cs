@@ -1,4 +1,4 @@
-// Stands in for the Java classes of the date and time picker library that the binding (001) wraps: the two dialogs and the values they hand out.
+// Stands in for the Java classes of the date and time picker library that the binding (Com.Calrario.Materialdatetimepicker) wraps: the two dialogs and the values they hand out.
 using Android.App;
 using Android.Runtime;
 using Android.Widget;
