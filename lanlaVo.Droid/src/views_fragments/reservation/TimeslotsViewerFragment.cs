@@ -321,7 +321,8 @@ namespace lanlaVo.Droid.cs.views_fragments.reservation
 
         /// <summary>
         /// Removes all period fragments at once and runs the removal immediately, so that new
-        /// fragments added afterwards do not interleave with it. The dictionary entries are cleared too.
+        /// fragments added afterwards do not interleave with it. The dictionary entries are cleared
+        /// too.
         /// </summary>
         private void clearFragments()
         {

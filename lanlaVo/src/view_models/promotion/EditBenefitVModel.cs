@@ -378,8 +378,9 @@ namespace lanlaVo.cs.view_models.promotion
         }
 
         /// <summary>
-        /// When the view is finishing, clears the steps and drops them. Afterwards the step-dependent getters see an empty
-        /// list, and Save skips the approval fields because ConfirmVModel is null.
+        /// When the view is finishing, clears the steps and drops them. Afterwards the
+        /// step-dependent getters see an empty list, and Save skips the approval fields because
+        /// ConfirmVModel is null.
         /// </summary>
         public override void ViewDestroy(bool viewFinishing = true)
         {
