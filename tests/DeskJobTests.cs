@@ -32,7 +32,9 @@ namespace lanlaVo.Tests
 			See("toast: Checked in.");
 			See("#" + row + " table_item_wrapper LinearLayout bg=#FFDF4949");
 			See("action_checkin Button \"Check in\" dimmed");
-			Run("tap action_checkout", "type input_total_spent 120", "tap action_checkout");
+			Run("tap action_checkout", "type input_total_spent 12.5.0", "tap action_checkout");
+			See("msg_val TextView \"Total spent\"");
+			Run("tap action_ok", "type input_total_spent 120", "tap action_checkout");
 			See("toast: T2 checked out.");
 			See("action_checkout Button \"Check out\" dimmed");
 			var check = Env.State.Checks.Single(c => c.Lastname == "SeatJ18");
@@ -72,6 +74,11 @@ namespace lanlaVo.Tests
 			Firebase.Iid.FirebaseInstanceId.Instance.Refresh("push-token-2");
 			Run("");
 			Assert.Contains("push-token-2", Env.State.Users.Single(u => u.Username == "host").Tokens.Values);
+			Run("back", "tap action_pos");
+			See("== (no screen)");
+			Firebase.Iid.FirebaseInstanceId.Instance.Refresh("push-token-3");
+			Run("");
+			Assert.Contains("push-token-3", Env.State.Users.Single(u => u.Username == "host").Tokens.Values);
 		}
 	}
 }

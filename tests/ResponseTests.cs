@@ -102,6 +102,19 @@ namespace lanlaVo.Tests
 			Assert.Equal(2, Env.State.Rsvns.Skip(before).Count(x => x.Tables.Contains("201") && x.Lastname == "Wong"));
 		}
 
+		// Parameters reach the server as given: a list of numbers, and those of an absolute address, which may hold a query of its own.
+		[Fact]
+		public void ParametersAreSent_ListsOfNumbersAndToAbsoluteAddresses()
+		{
+			Assert.StartsWith("table[0]=201&table[1]=202&json=1", NetworkAction.getQueryString(new Dictionary<string, object> { ["table"] = new List<int> { 201, 202 } }));
+			SignIn("host", "host1234");
+			string guest = Urls.getUrl(Urls.AdminReservationGetGuest);
+			var (kind, data) = Send(guest, new Dictionary<string, object> { ["tel"] = "61234567" }).Wait();
+			Assert.Equal(("success", "61234567"), (kind, (string)data["client_info"]["tel"]));
+			(kind, data) = Send(guest + "?tel=61234567", new Dictionary<string, object> { ["area_code"] = "852" }).Wait();
+			Assert.Equal(("61234567", "852"), ((string)data["client_info"]["tel"], (string)data["client_info"]["area_code"]));
+		}
+
 		public static ResponseActionables Done(TaskCompletionSource<(string, JObject)> done) => new ResponseActionables
 		{
 			onSuccess = (vm, client, msg, json, text) => done.TrySetResult(("success", json)),

@@ -41,11 +41,11 @@ namespace lanlaVo.Tests
 			Assert.Equal(typeof(PreloadVModel), core.Shown.Last().ViewModelType);
 			Assert.Equal(12, Mvx.Resolve<GlobalSelectedRestaurant>().Id);
 			Assert.Equal("manager", DbHelper.GetConfigValue(IConfigManager.LAST_USERNAME));
-			Assert.Contains("lvsid", CookieStore.JsonValue);
 
 			var (kind, data) = ResponseTests.Send(Urls.AdminPreload).Wait();
 			Assert.Equal("success", kind);
 			Assert.Equal(12, (int)data["restaurant"]["id"]);
+			Assert.Contains("lvsid", CookieStore.JsonValue);
 		}
 
 		// Cookies saved for one server address are not sent to another; logout ends the session on

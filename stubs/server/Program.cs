@@ -159,16 +159,14 @@ namespace lanlaVo.server
 		/// <summary>
 		/// Finds the session from the cookie; admin/ paths (and pwd_verify) need a signed-in one,
 		/// and a device waiting for its whitelist code only reaches the whitelist calls. The
-		/// restaurant is the last rid sent that the user may see, else the session's. Every reply
-		/// to a signed-in device sets the session cookie again, as a session server does.
+		/// restaurant is the last rid sent that the user may see, else the session's. The session
+		/// cookie is set once, at sign-in.
 		/// </summary>
 		static object Gate(Ctx c)
 		{
 			var sid = c.H.Request.Cookies[Cookie];
 			c.Sess = sid == null ? null : c.S.Sessions.FirstOrDefault(x => x.Id == sid);
 			c.U = c.Sess == null ? null : c.S.Users.First(u => u.Id == c.Sess.UserId);
-			if (c.Sess != null)
-				c.H.Response.Cookies.Append(Cookie, c.Sess.Id, new CookieOptions { Path = "/" });
 			if (!c.Path.StartsWith("admin/") && c.Path != "auth/pwd_verify")
 				return null;
 			if (c.Sess == null)

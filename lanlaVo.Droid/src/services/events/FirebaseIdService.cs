@@ -47,10 +47,10 @@ namespace lanlaVo.Droid.cs.services.events
                 // A non-empty stored key means a token was already saved, so the new one is
                 // written to the configuration of the top activity's view model.
                 var conf_man = Mvx.Resolve<IConfigManager>();
-                // The current top activity is one of the app's Mvx views.
-                var activity = (IMvxAndroidView)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+                // The current top activity, when there is one and it is one of the app's Mvx views.
+                var activity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity as IMvxAndroidView;
 
-                conf_man.SetFcmToken(activity.ViewModel, refreshedToken, true);
+                conf_man.SetFcmToken(activity?.ViewModel, refreshedToken, true);
             }
 
             // The key is stored after the check, so the first token ever received skips the

@@ -65,6 +65,11 @@ namespace lanlaVo.Droid.cs.views_fragments.restaurant
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
+            // Recreated by the system without a view model: the base closes it and has no layout.
+            if (VM == null)
+            {
+                return view;
+            }
             this.input_total_spent = view.FindViewById<TextInputEditText>(Resource.Id.input_total_spent);
             this.input_total_spent.RequestFocus();
             // Focusing the field and asking for a visible keyboard opens it straight away for

@@ -84,8 +84,8 @@ namespace lanlaVo.cs.services.utils
             string _str_query = null;
 
 
-            // Absolute URLs get no added query string; only app-relative paths carry the common
-            // parameters.
+            // Absolute URLs carry only their own parameters; only app-relative paths carry the
+            // common parameters.
             Match _match = new Regex(@"^https?\:", RegexOptions.IgnoreCase).Match(url);
             if (!_match.Success)
             {
@@ -101,15 +101,14 @@ namespace lanlaVo.cs.services.utils
                     JObject _json = new JObject();
                     foreach (KeyValuePair<string, object> _kvp in param_vals)
                     {
-                        // Values that are not JToken become null through the "as" cast and are
-                        // serialized as JSON nulls.
-                        _json.Add(_kvp.Key, _kvp.Value as JToken);
+                        // Values are turned into JSON tokens; a null value is serialized as a JSON null.
+                        _json.Add(_kvp.Key, _kvp.Value == null ? null : JToken.FromObject(_kvp.Value));
                     }
                     _str_query = JsonConvert.SerializeObject(_json);
                 }
                 else
                 {
-                    _str_query = string.Empty;
+                    _str_query = string.Join("&", param_vals.Where(_kvp => _kvp.Value != null).Select(_kvp => WebUtility.UrlEncode(_kvp.Key) + "=" + WebUtility.UrlEncode(_kvp.Value.ToString())));
                 }
             }
 
@@ -207,9 +206,9 @@ namespace lanlaVo.cs.services.utils
                     {
                         if (_max_retries > retry_count)
                         {
-                            // The retry passes no headers, so custom headers and the Content-Type
-                            // from the first attempt are dropped.
-                            this.execute(request_type, view_model, url, content, handler, CustomYesNoChoiceHandler, ++retry_count);
+                            // The retry passes the same headers, so custom headers and the
+                            // Content-Type are sent again.
+                            this.execute(request_type, view_model, url, content, handler, CustomYesNoChoiceHandler, ++retry_count, headers);
                         }
                         else
                         {
@@ -222,7 +221,7 @@ namespace lanlaVo.cs.services.utils
                 default:
                     if (_query_string != null)
                     {
-                        _uri += "?" + _query_string;
+                        _uri += (_uri.Contains("?") ? "&" : "?") + _query_string;
                     }
 
                     try
@@ -233,7 +232,7 @@ namespace lanlaVo.cs.services.utils
                     {
                         if (_max_retries > retry_count)
                         {
-                            this.execute(request_type, view_model, url, content, handler, CustomYesNoChoiceHandler, ++retry_count);
+                            this.execute(request_type, view_model, url, content, handler, CustomYesNoChoiceHandler, ++retry_count, headers);
                         }
                         else
                         {
@@ -265,13 +264,13 @@ namespace lanlaVo.cs.services.utils
                         }
 
                         // Stored cookies are saved again only when the response sets at least one
-                        // cookie; otherwise an empty list is saved.
+                        // cookie; otherwise the stored ones are kept.
                         foreach (Cookie _c in cookies_map.Values)
                         {
                             _valid_cookies.Add(_c);
                         }
+                        CookieStore.setCookies(_valid_cookies);
                     }
-                    CookieStore.setCookies(_valid_cookies);
                 }
 
                 new ResponseHandler(request_type, view_model, url, _client, response, ParamVals, handler, CustomYesNoChoiceHandler);
@@ -311,15 +310,15 @@ namespace lanlaVo.cs.services.utils
                     continue;
                 }
 
-                // Any List<T> is cast to List<string> here; lists are written as key[0]=a&key[1]=b
-                // with indexes from 0.
+                // Any List<T> is read as a list of its items' text; lists are written as
+                // key[0]=a&key[1]=b with indexes from 0.
                 if (_val.GetType().IsConstructedGenericType && _val.GetType().GetGenericTypeDefinition() == typeof(List<>))
                 {
 
-                    int _len = ((List<string>)_val).Count;
+                    int _len = ((System.Collections.IList)_val).Count;
                     for (int i = 0; i < _len; i++)
                     {
-                        string _v = ((List<string>)_val)[i].ToString();
+                        string _v = ((System.Collections.IList)_val)[i].ToString();
                         _arr_result.Add(WebUtility.UrlEncode(_key) + "[" + i.ToString() + "]" + "=" + WebUtility.UrlEncode(_v));
                     }
 

@@ -130,9 +130,12 @@ namespace lanlaVo.cs.view_models.restaurant
 			};
 
 			double final_amt = 0;
-			// If SubTotal is empty or not a number, TryParse leaves final_amt at 0 and the
-			// checkout is sent with a zero amount.
-			double.TryParse (this.SubTotal, out final_amt);
+			// An empty SubTotal leaves final_amt at 0 and the checkout is sent without an amount;
+			// text that is not a number is shown as an error and nothing is sent.
+			if (!double.TryParse (this.SubTotal, out final_amt) && !string.IsNullOrEmpty (this.SubTotal)) {
+				Mvx.Resolve<IMessageDisplay> ().ShowErrorDialog (TextHelper.GetDisplayText ("msg_error"), TextHelper.GetDisplayText ("label_total_spent"));
+				return;
+			}
 			CheckHelper.CheckOut (this, InitChkId, CheckoutTime, final_amt, actions);
 		}
 	}
